@@ -1,0 +1,8 @@
+using System.Collections;
+
+internal class CachedTables
+{
+    internal static Hashtable PrimaryTable;
+    internal static Hashtable SecondaryTable;
+    internal static Hashtable TertiaryTable;
+}
