@@ -25,11 +25,11 @@ namespace EvneDor
 			base.Dispose(disposing);
 		}
 
-		private BarcodeEncoder Encoder
+		private BarcodeEncoder2 Encoder
 		{
 			get
 			{
-				return barcodeEncoder;
+				return encoderHelper;
 			}
 		}
 

@@ -12,15 +12,15 @@ namespace EvneDor
         [WebMethod]
         public byte[] Code128(string Barcode, string Code128Set, bool ShowText, bool ApplyTilde, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
             this.EncodingMode = Convert.ToChar(Code128Set);
             this.BarcodeType = 13;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.ApplyTilde(ApplyTilde);
+            this.Barcode = Barcode;
+            this.ApplyTilde = ApplyTilde;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -33,10 +33,10 @@ namespace EvneDor
                 formats.Add(StringDecoder.Decode("\u0010\n\u001d"), 0);
                 formats.Add(StringDecoder.Decode("0*="), 1);
                 formats.Add(StringDecoder.Decode("\u0010*="), 2);
-                formats.Add(StringDecoder.Decode(""), 3);
+                formats.Add(StringDecoder.Decode("\u001d\u0013\u001c"), 3);
                 formats.Add(StringDecoder.Decode("\u001d3<"), 4);
                 formats.Add(StringDecoder.Decode("=3<"), 5);
-                formats.Add(StringDecoder.Decode(""), 6);
+                formats.Add(StringDecoder.Decode("\u000e\u0013\u001c\u001c"), 6);
                 formats.Add(StringDecoder.Decode("\u000e3<<"), 7);
                 formats.Add(StringDecoder.Decode(".3<<"), 8);
                 formats.Add(StringDecoder.Decode("\u0018\u0017\n"), 9);
@@ -60,41 +60,70 @@ namespace EvneDor
                         case 0:
                         case 1:
                         case 2:
-                            this.BearerBarHoriz(0);
+                            this.BearerBarHoriz = 0;
                             return;
 
                         case 3:
                         case 4:
                         case 5:
-                            this.BearerBarHoriz(1);
+                            this.BearerBarHoriz = 1;
                             return;
 
                         case 6:
                         case 7:
                         case 8:
-                            this.BearerBarHoriz(3);
+                            this.BearerBarHoriz = 3;
                             return;
 
                         case 9:
                         case 10:
                         case 11:
-                            this.BearerBarHoriz(4);
+                            this.BearerBarHoriz = 4;
                             return;
 
                         case 12:
                         case 13:
                         case 14:
-                            this.BearerBarHoriz(2);
+                            this.BearerBarHoriz = 2;
                             break;
                     }
                 }
             }
         }
 
+        private byte[] GetImageBytes()
+        {
+            System.IO.MemoryStream stream = new System.IO.MemoryStream();
+            Bitmap image = this.RenderBitmap();
+            switch (this.BearerBarHoriz)
+            {
+                case 1:
+                    image.Save(stream, System.Drawing.Imaging.ImageFormat.Gif);
+                    break;
+
+                case 2:
+                    image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                    break;
+
+                case 3:
+                    image.Save(stream, System.Drawing.Imaging.ImageFormat.Tiff);
+                    break;
+
+                case 4:
+                    image.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
+                    break;
+
+                default:
+                    image.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    break;
+            }
+            return stream.GetBuffer();
+        }
+
         [WebMethod]
         public byte[] UCC128(string Barcode, bool ShowText, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
+            this.BarWidthMils = XDimensionMils;
             Barcode = 'Ê' + Barcode;
             return this.Code128(Barcode, StringDecoder.Decode("j"), ShowText, true, ImageFormat, Resolution, Rotate, BarHeight, XDimensionMils);
         }
@@ -102,16 +131,16 @@ namespace EvneDor
         [WebMethod]
         public byte[] Code39(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
-            this.NarrowWide(Narrow2Wide);
-            this.ShowBorder(ShowText);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
+            this.NarrowWide = Narrow2Wide;
+            this.ShowBorder = ShowText;
             this.BarcodeType = 0;
-            this.CharGrouping(Resolution);
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -119,16 +148,16 @@ namespace EvneDor
         [WebMethod]
         public byte[] Code39Ext(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
-            this.NarrowWide(Narrow2Wide);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
+            this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 1;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -136,16 +165,16 @@ namespace EvneDor
         [WebMethod]
         public byte[] I2of5(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
-            this.NarrowWide(Narrow2Wide);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
+            this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 2;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -153,16 +182,16 @@ namespace EvneDor
         [WebMethod]
         public byte[] Code11(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
-            this.NarrowWide(Narrow2Wide);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
+            this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 3;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -170,16 +199,16 @@ namespace EvneDor
         [WebMethod]
         public byte[] Codabar(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
-            this.NarrowWide(Narrow2Wide);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
+            this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 4;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -187,16 +216,16 @@ namespace EvneDor
         [WebMethod]
         public byte[] MSI(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
-            this.NarrowWide(Narrow2Wide);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
+            this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 5;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -204,15 +233,15 @@ namespace EvneDor
         [WebMethod]
         public byte[] UPCa(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
             this.BarcodeType = 6;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -220,15 +249,15 @@ namespace EvneDor
         [WebMethod]
         public byte[] Ind25(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
             this.BarcodeType = 7;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -236,16 +265,16 @@ namespace EvneDor
         [WebMethod]
         public byte[] Mat25(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
-            this.NarrowWide(Narrow2Wide);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
+            this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 8;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -253,16 +282,16 @@ namespace EvneDor
         [WebMethod]
         public byte[] Code93(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
-            this.NarrowWide(Narrow2Wide);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
+            this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 9;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -270,13 +299,13 @@ namespace EvneDor
         [WebMethod]
         public byte[] Ean13(string Barcode, bool ShowText, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
             this.BarcodeType = 10;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
+            this.Barcode = Barcode;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -284,13 +313,13 @@ namespace EvneDor
         [WebMethod]
         public byte[] Ean8(string Barcode, bool ShowText, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
             this.BarcodeType = 11;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
+            this.Barcode = Barcode;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -298,16 +327,16 @@ namespace EvneDor
         [WebMethod]
         public byte[] UPCe(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, char UPCESystem, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
-            this.CheckDigitMode(UPCESystem.ToString());
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
+            this.CheckDigitMode = UPCESystem.ToString();
             this.BarcodeType = 12;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -316,12 +345,12 @@ namespace EvneDor
         public byte[] Planet(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate)
         {
             this.BarcodeType = 16;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -329,16 +358,16 @@ namespace EvneDor
         [WebMethod]
         public byte[] Postnet(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string PostnetTall, string PostnetShort, string PostnetSpacing)
         {
-            this.PostnetTall(PostnetTall);
-            this.PostnetShort(PostnetShort);
-            this.PostnetSpacing(PostnetSpacing);
+            this.PostnetTall = PostnetTall;
+            this.PostnetShort = PostnetShort;
+            this.PostnetSpacing = PostnetSpacing;
             this.BarcodeType = 15;
-            this.ShowBorder(ShowText);
-            this.CharGrouping(Resolution);
+            this.ShowBorder = ShowText;
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
-            this.Barcode(Barcode);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.Barcode = Barcode;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -346,14 +375,14 @@ namespace EvneDor
         [WebMethod]
         public byte[] Telepen(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
-            this.BarWidthMils(XDimensionMils);
-            this.BarHeight2(BarHeight);
+            this.BarWidthMils = XDimensionMils;
+            this.BarHeight2 = BarHeight;
             this.BarcodeType = 16;
-            this.ShowBorder(ShowText);
-            this.CheckChar(CheckChar);
-            this.ShowText(CheckCharText);
+            this.ShowBorder = ShowText;
+            this.CheckChar = CheckChar;
+            this.ShowText = CheckCharText;
 
-            this.CharGrouping(Resolution);
+            this.CharGrouping = Resolution;
             this.rotate = Rotate;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
@@ -366,7 +395,7 @@ namespace EvneDor
             this.CheckCharacter = StringDecoder.Decode("");
             this.EncodedData = StringDecoder.Decode("");
             this.DisplayText = new StringBuilder();
-            this.cursor = default(Metrics);
+            this.cursor = default(BarLayout);
             this.cursor.Reset();
             this.encoderHelper = default(BarcodeEncoder2);
             this.encoderHelper.Reset();
@@ -975,13 +1004,13 @@ namespace EvneDor
                 ean8Format.Alignment = StringAlignment.Center;
                 ean8Format.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
                 RectangleF half = new RectangleF(points[0].X, points[0].Y, g.MeasureString(text.Substring(0, 4), this.textFont).Width, g.MeasureString(text, this.textFont).Height);
-                g.DrawString(text.Substring(0, 4), this.textFont, new SolidBrush(this.BarcodeColor()), half, ean8Format);
+                g.DrawString(text.Substring(0, 4), this.textFont, new SolidBrush(this.BarcodeColor), half, ean8Format);
                 points[0].X = this.cursor.Top();
                 points[0].Y = y;
                 points[0].X = points[0].X / this.Resolution * 72;
                 points[0].Y = points[0].Y / this.Resolution * 72;
                 half = new RectangleF(points[0].X, points[0].Y, g.MeasureString(text.Substring(4, 4), this.textFont).Width, g.MeasureString(text, this.textFont).Height);
-                g.DrawString(text.Substring(4, 4), this.textFont, new SolidBrush(this.BarcodeColor()), half, ean8Format);
+                g.DrawString(text.Substring(4, 4), this.textFont, new SolidBrush(this.BarcodeColor), half, ean8Format);
                 g.PageUnit = GraphicsUnit.Pixel;
                 if (this.HasTwoDigitAddOn || this.HasFiveDigitAddOn)
                 {
@@ -1013,13 +1042,13 @@ namespace EvneDor
                 ean13Format.Alignment = StringAlignment.Center;
                 ean13Format.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
                 available = new RectangleF(points[0].X, points[0].Y, (this.cursor.Width() - this.cursor.Top()) / this.Resolution * 72, g.MeasureString(text, this.textFont).Height);
-                g.DrawString(text.Substring(1, 6), this.textFont, new SolidBrush(this.BarcodeColor()), available, ean13Format);
+                g.DrawString(text.Substring(1, 6), this.textFont, new SolidBrush(this.BarcodeColor), available, ean13Format);
                 points[0].X = this.cursor.Right();
                 points[0].Y = y;
                 points[0].X = points[0].X / this.Resolution * 72;
                 points[0].Y = points[0].Y / this.Resolution * 72;
                 available = new RectangleF(points[0].X, points[0].Y, (this.cursor.Height() - this.cursor.Right()) / this.Resolution * 72, g.MeasureString(text, this.textFont).Height);
-                g.DrawString(text.Substring(7, 6), this.textFont, new SolidBrush(this.BarcodeColor()), available, ean13Format);
+                g.DrawString(text.Substring(7, 6), this.textFont, new SolidBrush(this.BarcodeColor), available, ean13Format);
                 g.PageUnit = GraphicsUnit.Pixel;
                 if (this.HasTwoDigitAddOn || this.HasFiveDigitAddOn)
                 {

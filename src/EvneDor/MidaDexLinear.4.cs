@@ -544,7 +544,7 @@ namespace EvneDor
     }
     private void DrawBorders(Graphics @as)
     {
-      SolidBrush brush1 = new SolidBrush(this.BarcodeColor());
+      SolidBrush brush1 = new SolidBrush(this.BarcodeColor);
       float hy = this.BarHeight;
       if ((this.BarcodeType == 15) || (this.BarcodeType == 16))
       {

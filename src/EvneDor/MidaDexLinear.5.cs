@@ -65,8 +65,8 @@ namespace EvneDor {
             string[][] table;
             string parity = String.Empty;
             int index = 0;
-            string savedMode = this.CheckDigitMode();
-            if (string.Equals(this.CheckDigitMode().ToUpper(), "EAN-13")) {
+            string savedMode = this.CheckDigitMode;
+            if (string.Equals(this.CheckDigitMode.ToUpper(), "EAN-13")) {
                 if (string.Equals(this.InputData.Substring(0, 1), StringDecoder.Decode("j"))) {
                     this.checkDigitMode = StringDecoder.Decode("j");
                 }
@@ -82,7 +82,7 @@ namespace EvneDor {
             else {
                 parityTable = this.primaryParityPatterns;
             }
-            this.CheckDigitMode(savedMode);
+            this.CheckDigitMode = savedMode;
             index = Convert.ToInt32(this.EncodedData.ToString().Substring((this.EncodedData.Length - 1), 1));
             parity = parityTable[index];
             float textWidth = this.MeasureTextWidth(graphics, this.textFont, this.EncodedData.ToString().Substring(0, 1));

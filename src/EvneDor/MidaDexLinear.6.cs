@@ -43,6 +43,114 @@ public partial class MidaDexLinear : System.Web.Services.WebService
         }
     }
 
+    private struct BarLayout
+    {
+        private float left;
+        private float top;
+        private float width;
+        private float height;
+        private float right;
+        private float bottom;
+        private float padding;
+
+        public float Left()
+        {
+            return left;
+        }
+
+        public void Left(float value)
+        {
+            left = value;
+        }
+
+        public float Top()
+        {
+            return top;
+        }
+
+        public void Top(float value)
+        {
+            top = value;
+        }
+
+        public float Width()
+        {
+            return width;
+        }
+
+        public void Width(float value)
+        {
+            width = value;
+        }
+
+        public float Height()
+        {
+            return height;
+        }
+
+        public void Height(float value)
+        {
+            height = value;
+        }
+
+        public float Right()
+        {
+            return right;
+        }
+
+        public void Right(float value)
+        {
+            right = value;
+        }
+
+        public float Bottom()
+        {
+            return bottom;
+        }
+
+        public void Bottom(float value)
+        {
+            bottom = value;
+        }
+
+        public float Padding()
+        {
+            return padding;
+        }
+
+        public void Padding(float value)
+        {
+            padding = value;
+        }
+
+        public void Reset()
+        {
+            left = 0f;
+            top = 0f;
+            width = 0f;
+            height = 0f;
+            right = 0f;
+            bottom = 0f;
+            padding = 0f;
+        }
+    }
+
+    private enum Code128Set2
+    {
+        A,
+        B,
+        C,
+        Auto
+    }
+
+    private class BarcodeRenderer
+    {
+    }
+
+    private class ImageSettings2
+    {
+    }
+
     private void ComputeChecksums()
     {
         char[] charsArray = InputData.ToCharArray();
