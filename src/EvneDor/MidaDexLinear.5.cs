@@ -998,12 +998,12 @@ namespace EvneDor {
             for (int position = 0; (position <= (this.EncodedData.Length - 1)); position = (position + 1)) {
                 if (string.Equals(this.EncodedData.Substring(position, 1), StringDecoder.Decode("r"))) {
                     bars = StringDecoder.Decode("8-8-8-");
-                    widths = "";
+                    widths = StringDecoder.Decode("kkkknk");
                 }
                 else {
                     if (string.Equals(this.EncodedData.Substring(position, 1), StringDecoder.Decode("s"))) {
                         bars = StringDecoder.Decode("8-8-8-8");
-                        widths = "";
+                        widths = StringDecoder.Decode("kkkknkk");
                     }
                     else {
                         if (string.Equals(this.EncodedData.Substring(position, 1), StringDecoder.Decode("\u0005"))) {

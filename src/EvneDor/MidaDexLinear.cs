@@ -120,127 +120,127 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("j"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("444--4-44")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("k"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-44-4444-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("h"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("44--4444-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("i"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-4--44444")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("n"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("444--444-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("o"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-44--4444")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("l"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("44---4444")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("m"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("444-44-4-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("b"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-44-44-44")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("c"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("44--44-44")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u001b"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-4444-44-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0018"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("44-44-44-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0019"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-4-44-444")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u001e"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("4444--44-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u001f"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-444--444")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u001c"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("44-4--444")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u001d"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("44444--4-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0012"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-4444--44")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0013"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("44-44--44")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0010"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("4444---44")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0011"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-444444--")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0016"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("44-4444--")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0017"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-4-4444-4")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0014"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("4444-44--")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0015"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-444-44-4")
 				},
 				new string[]
 				{
@@ -250,67 +250,67 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("\u000b"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("444444---")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\b"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("-44444--4")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\t"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("44-444--4")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u000e"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("4444-4--4")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u000f"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("--444444-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\f"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("4--44444-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\r"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("---444444")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0002"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("4-44-444-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0003"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("--44-4444")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\0"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("4--4-4444")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("w"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("4-4444-4-")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("t"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("--4444-44")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("z"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("4--444-44")
 				},
 				new string[]
 				{
@@ -958,7 +958,7 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("k"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkkhki")
 				},
 				new string[]
 				{
@@ -968,17 +968,17 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("i"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkknkk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("n"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("khkkki")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("o"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("khkhkh")
 				},
 				new string[]
 				{
@@ -988,7 +988,7 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("m"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkkkkn")
 				},
 				new string[]
 				{
@@ -998,17 +998,17 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("c"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("knkkkk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u001b"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("hkkkki")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0018"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("hkkhkh")
 				},
 				new string[]
 				{
@@ -1018,12 +1018,12 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("\u001e"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("hhkkkh")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u001f"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("hhkhkk")
 				},
 				new string[]
 				{
@@ -1033,12 +1033,12 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("\u001d"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkhkki")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0012"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkhhkh")
 				},
 				new string[]
 				{
@@ -1048,7 +1048,7 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("\u0010"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("khhkkh")
 				},
 				new string[]
 				{
@@ -1058,12 +1058,12 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("\u0016"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkkkhi")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0017"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkkhhh")
 				},
 				new string[]
 				{
@@ -1073,7 +1073,7 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("\u0015"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("khkkhh")
 				},
 				new string[]
 				{
@@ -1083,47 +1083,47 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("\u000b"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("hkhkkh")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\b"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("hkhhkk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\t"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("hkkkhh")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u000e"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("hkkhhk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u000f"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("hhkkhk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\f"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("hhhkkk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\r"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkhkhh")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0002"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkhhhk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0003"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("khhkhk")
 				},
 				new string[]
 				{
@@ -1138,17 +1138,17 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("t"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("ikkkkh")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("z"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("ikkhkk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("~"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("ihkkkk")
 				},
 				new string[]
 				{
@@ -1168,22 +1168,22 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("\u0005k"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("khkhhk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0005h"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("ikhkkk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0005i"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("ikkkhk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("\u0005n"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("khhhkk")
 				}
 			};
 			this.CharTable = new string[]
