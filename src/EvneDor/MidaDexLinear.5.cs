@@ -331,12 +331,12 @@ namespace EvneDor {
                 }
                 if ((characters[position] == '\u00cb')) {
                     bars = StringDecoder.Decode("8-8-8-");
-                    widths = "";
+                    widths = StringDecoder.Decode("hkknkh");
                 }
                 else {
                     if ((characters[position] == '\u00cc')) {
                         bars = StringDecoder.Decode("8-8-8-");
-                        widths = "";
+                        widths = StringDecoder.Decode("hkkhkn");
                     }
                     else {
                         if ((characters[position] == '\u00cd')) {

@@ -616,7 +616,7 @@ public partial class MidaDexLinear : System.Web.Services.WebService
                         }
                         if (iOdd == 1)
                         {
-                            EncodedData += (char)Convert.ToInt32(charsArray[i]);
+                            EncodedData += (char)Convert.ToInt32(charsArray[i - 1]);
                             i += 1;
                         }
                     }
