@@ -11,14 +11,19 @@ namespace EvneDor.Tests
 	{
 		internal static string Read(byte[] image, BarcodeFormat format, DecodingOptions options = null)
 		{
+			Result result = Decode(image, format, options);
+			return result == null ? null : result.Text;
+		}
+
+		internal static Result Decode(byte[] image, BarcodeFormat format, DecodingOptions options = null)
+		{
 			using (Bitmap bitmap = new Bitmap(new MemoryStream(image)))
 			{
 				BarcodeReader reader = new BarcodeReader();
 				reader.Options = options ?? new DecodingOptions();
 				reader.Options.PossibleFormats = new[] { format };
 				reader.Options.TryHarder = true;
-				Result result = reader.Decode(bitmap);
-				return result == null ? null : result.Text;
+				return reader.Decode(bitmap);
 			}
 		}
 

@@ -1016,7 +1016,7 @@ namespace EvneDor
 			string lastChar =str7;
 			if (lastChar == StringDecoder.Decode("j"))
 			{
-				varTemp = str1 + str2 + str3 +"" + str4 + str5 + str6;
+				varTemp = str1 + str2 + str3 + str7 + StringDecoder.Decode("jjjj") + str4 + str5 + str6;
 			}
 			else if (lastChar == StringDecoder.Decode("k"))
 			{
@@ -1028,11 +1028,11 @@ namespace EvneDor
 			}
 			else if (lastChar == StringDecoder.Decode("i"))
 			{
-				varTemp = str1 + str2 + str3 + str4  +""+ str5 + str6;
+				varTemp = str1 + str2 + str3 + str4 + StringDecoder.Decode("jjjjj") + str5 + str6;
 			}
 			else if (lastChar == StringDecoder.Decode("n"))
 			{
-				varTemp = str1 + str2 + str3 + str4 + str5 +""+  str6;
+				varTemp = str1 + str2 + str3 + str4 + str5 + StringDecoder.Decode("jjjjj") + str6;
 			}
 			else if (lastChar == StringDecoder.Decode("o"))
 			{

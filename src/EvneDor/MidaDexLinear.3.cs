@@ -306,6 +306,7 @@ namespace EvneDor
             this.CharGrouping = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
+            this.ShowText = true;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -320,6 +321,7 @@ namespace EvneDor
             this.CharGrouping = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
+            this.ShowText = true;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }

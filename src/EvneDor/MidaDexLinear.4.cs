@@ -42,17 +42,17 @@ namespace EvneDor
       fy = @as2.Width;
       if (this.BarcodeType == 6)
       {
-        fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (@as.MeasureString(text1.Substring(0, 1), this.textFont).Width / 2F);
+        fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (@as.MeasureString(this.DisplayText.ToString().Substring(0, 1), this.textFont).Width / 2F);
       }
       else if (this.BarcodeType == 12)
       {
         if ((!this.HasTwoDigitAddOn && !this.HasFiveDigitAddOn))
         {
-          fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (@as.MeasureString(text1.Substring(0, 1), this.textFont).Width / 2F);
+          fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (@as.MeasureString(this.DisplayText.ToString().Substring(0, 1), this.textFont).Width / 2F);
         }
         else
         {
-          fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (@as.MeasureString(text1.Substring(0, 1), this.textFont).Width / 2F);
+          fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (@as.MeasureString(this.DisplayText.ToString().Substring(0, 1), this.textFont).Width / 2F);
         }
       }
       else

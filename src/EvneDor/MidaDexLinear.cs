@@ -1319,29 +1319,29 @@ namespace EvneDor
 			};
 			this.primaryParityPatterns = new string[]
 			{
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode("")
+				StringDecoder.Decode("\u001f\u001f\u001f\u0015\u0015\u0015"),
+				StringDecoder.Decode("\u001f\u001f\u0015\u001f\u0015\u0015"),
+				StringDecoder.Decode("\u001f\u001f\u0015\u0015\u001f\u0015"),
+				StringDecoder.Decode("\u001f\u001f\u0015\u0015\u0015\u001f"),
+				StringDecoder.Decode("\u001f\u0015\u001f\u001f\u0015\u0015"),
+				StringDecoder.Decode("\u001f\u0015\u0015\u001f\u001f\u0015"),
+				StringDecoder.Decode("\u001f\u0015\u0015\u0015\u001f\u001f"),
+				StringDecoder.Decode("\u001f\u0015\u001f\u0015\u001f\u0015"),
+				StringDecoder.Decode("\u001f\u0015\u001f\u0015\u0015\u001f"),
+				StringDecoder.Decode("\u001f\u0015\u0015\u001f\u0015\u001f")
 			};
 			this.secondaryParityPatterns = new string[]
 			{
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode("")
+				StringDecoder.Decode("\u0015\u0015\u0015\u001f\u001f\u001f"),
+				StringDecoder.Decode("\u0015\u0015\u001f\u0015\u001f\u001f"),
+				StringDecoder.Decode("\u0015\u0015\u001f\u001f\u0015\u001f"),
+				StringDecoder.Decode("\u0015\u0015\u001f\u001f\u001f\u0015"),
+				StringDecoder.Decode("\u0015\u001f\u0015\u0015\u001f\u001f"),
+				StringDecoder.Decode("\u0015\u001f\u001f\u0015\u0015\u001f"),
+				StringDecoder.Decode("\u0015\u001f\u001f\u001f\u0015\u0015"),
+				StringDecoder.Decode("\u0015\u001f\u0015\u001f\u0015\u001f"),
+				StringDecoder.Decode("\u0015\u001f\u0015\u001f\u001f\u0015"),
+				StringDecoder.Decode("\u0015\u001f\u001f\u0015\u001f\u0015")
 			};
 			this.LeftTableB = new string[][]
 			{
@@ -1505,28 +1505,28 @@ namespace EvneDor
 			this.ParityPatterns = new string[]
 			{
 				StringDecoder.Decode("\u001b\u001b\u001b\u001b\u001b"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode("")
+				StringDecoder.Decode("\u001b\u0018\u001b\u0018\u0018"),
+				StringDecoder.Decode("\u001b\u0018\u0018\u001b\u0018"),
+				StringDecoder.Decode("\u001b\u0018\u0018\u0018\u001b"),
+				StringDecoder.Decode("\u0018\u001b\u001b\u0018\u0018"),
+				StringDecoder.Decode("\u0018\u0018\u001b\u001b\u0018"),
+				StringDecoder.Decode("\u0018\u0018\u0018\u001b\u001b"),
+				StringDecoder.Decode("\u0018\u001b\u0018\u001b\u0018"),
+				StringDecoder.Decode("\u0018\u001b\u0018\u0018\u001b"),
+				StringDecoder.Decode("\u0018\u0018\u001b\u0018\u001b")
 			};
 			this.checkParityPatterns = new string[]
 			{
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode("")
+				StringDecoder.Decode("\u001f\u001f\u0015\u0015\u0015"),
+				StringDecoder.Decode("\u001f\u0015\u001f\u0015\u0015"),
+				StringDecoder.Decode("\u001f\u0015\u0015\u001f\u0015"),
+				StringDecoder.Decode("\u001f\u0015\u0015\u0015\u001f"),
+				StringDecoder.Decode("\u0015\u001f\u001f\u0015\u0015"),
+				StringDecoder.Decode("\u0015\u0015\u001f\u001f\u0015"),
+				StringDecoder.Decode("\u0015\u0015\u0015\u001f\u001f"),
+				StringDecoder.Decode("\u0015\u001f\u0015\u001f\u0015"),
+				StringDecoder.Decode("\u0015\u001f\u0015\u0015\u001f"),
+				StringDecoder.Decode("\u0015\u0015\u001f\u0015\u001f")
 			};
 			this.codeValues = new string[]
 			{
