@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using ZXing;
 using ZXing.Common;
@@ -43,6 +44,32 @@ namespace EvneDor.Tests
 				widths.Append(run > narrow ? 'w' : 'n');
 			}
 			return widths.ToString();
+		}
+
+		// The bars from left to right, '1' for a tall one and '0' for a short one.
+		internal static string Heights(byte[] image)
+		{
+			using (Bitmap bitmap = new Bitmap(new MemoryStream(image)))
+			{
+				List<int> bars = new List<int>();
+				int height = 0;
+				for (int x = 0; x < bitmap.Width; x++)
+				{
+					int column = 0;
+					for (int y = 0; y < bitmap.Height; y++)
+					{
+						column += bitmap.GetPixel(x, y).GetBrightness() < 0.5f ? 1 : 0;
+					}
+					if (column == 0 && height > 0)
+					{
+						bars.Add(height);
+					}
+					height = column == 0 ? 0 : System.Math.Max(height, column);
+				}
+				int tall = bars.Max();
+				int shortest = bars.Min();
+				return new string(bars.Select(bar => bar * 2 > tall + shortest ? '1' : '0').ToArray());
+			}
 		}
 
 		internal static int[] Runs(byte[] image)

@@ -379,8 +379,9 @@ namespace EvneDor
         {
             this.BarWidthMils = XDimensionMils;
             this.BarHeight2 = BarHeight;
-            this.BarcodeType = 16;
+            this.BarcodeType = 17;
             this.ShowBorder = ShowText;
+            this.Barcode = Barcode;
             this.CheckChar = CheckChar;
             this.ShowText = CheckCharText;
 

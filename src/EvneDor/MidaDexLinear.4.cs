@@ -113,8 +113,8 @@ namespace EvneDor
       }
       if (this.IsSimpleNumeric)
       {
-        this.LeadingDigits = StringDecoder.Decode("");
-        this.TrailingDigits = StringDecoder.Decode("");
+        this.LeadingDigits = StringDecoder.Decode("4444444444--");
+        this.TrailingDigits = StringDecoder.Decode("--444444444");
       }
       else
       {
@@ -138,18 +138,18 @@ namespace EvneDor
         }
         if (((i3 >= 4) || (i2 >= 4)) && (i3 >= i2))
         {
-          this.LeadingDigits = StringDecoder.Decode("");
-          this.TrailingDigits = StringDecoder.Decode("");
+          this.LeadingDigits = StringDecoder.Decode("4444444444--");
+          this.TrailingDigits = StringDecoder.Decode("--444444444");
         }
         else if (((i3 >= 4) || (i2 >= 4)) && (i2 > i3))
         {
-          this.LeadingDigits = StringDecoder.Decode("");
-          this.TrailingDigits = StringDecoder.Decode("");
+          this.LeadingDigits = StringDecoder.Decode("4444444444--");
+          this.TrailingDigits = StringDecoder.Decode("--444444444");
         }
         else
         {
-          this.LeadingDigits = StringDecoder.Decode("");
-          this.TrailingDigits = StringDecoder.Decode("");
+          this.LeadingDigits = StringDecoder.Decode("4444444444--");
+          this.TrailingDigits = StringDecoder.Decode("--444444444");
         }
       }
     }

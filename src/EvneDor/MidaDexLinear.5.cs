@@ -244,7 +244,7 @@ namespace EvneDor {
             string bars = String.Empty;
             string widths = String.Empty;
             string[] patterns = this.asciiPatterns;
-            this.DrawPattern(graphics, "", this.LeadingDigits, false);
+            this.DrawPattern(graphics, StringDecoder.Decode("8-8-8-8-8-8-"), this.LeadingDigits, false);
             this.CurrentX = (this.CurrentX + this.ModuleWidth);
             char[] characters = this.EncodedData.ToCharArray();
             for (int position = 0; (position <= (this.EncodedData.Length - 1)); position = (position + 1)) {

@@ -1957,52 +1957,52 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("j"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkjjj")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("k"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("jjjkk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("h"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("jjkjk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("i"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("jjkkj")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("n"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("jkjjk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("o"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("jkjkj")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("l"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("jkkjj")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("m"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kjjjk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("b"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kjjkj")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("c"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kjkjj")
 				}
 			};
 			this.PrimaryTable = new string[][]
@@ -2010,52 +2010,52 @@ namespace EvneDor
 				new string[]
 				{
 					StringDecoder.Decode("j"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("jjkkk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("k"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkkjj")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("h"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkjkj")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("i"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kkjjk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("n"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kjkkj")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("o"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kjkjk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("l"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("kjjkk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("m"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("jkkkj")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("b"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("jkkjk")
 				},
 				new string[]
 				{
 					StringDecoder.Decode("c"),
-					StringDecoder.Decode("")
+					StringDecoder.Decode("jkjkk")
 				}
 			};
 			this.asciiPatterns = new string[]
@@ -2063,130 +2063,130 @@ namespace EvneDor
 				StringDecoder.Decode("-4-4-4-"),
 				StringDecoder.Decode("44-4-4-44"),
 				StringDecoder.Decode("---4-44"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("4444-4-4-"),
+				StringDecoder.Decode("-444-4-44"),
 				StringDecoder.Decode("44---4-"),
 				StringDecoder.Decode("4-4--4-"),
 				StringDecoder.Decode("444444-4-44"),
 				StringDecoder.Decode("-4---44"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("44-444-4-"),
 				StringDecoder.Decode("--44-4-"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("4444---44"),
+				StringDecoder.Decode("-44444-4-"),
+				StringDecoder.Decode("444-4--44"),
+				StringDecoder.Decode("4-444--44"),
+				StringDecoder.Decode("44444444-4-"),
+				StringDecoder.Decode("-4-444-44"),
 				StringDecoder.Decode("44-4---"),
 				StringDecoder.Decode("-----"),
 				StringDecoder.Decode("4444-444-44"),
 				StringDecoder.Decode("-444---"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("44--44-44"),
 				StringDecoder.Decode("4-4-44-44"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("444444---"),
 				StringDecoder.Decode("-44-4--"),
 				StringDecoder.Decode("44-44444-44"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("--4444-44"),
+				StringDecoder.Decode("44444-4--"),
+				StringDecoder.Decode("-4444444-44"),
+				StringDecoder.Decode("444-444--"),
+				StringDecoder.Decode("4-44444--"),
 				StringDecoder.Decode("4444444444-44"),
 				StringDecoder.Decode("-4-4--4"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("44-4-444-"),
 				StringDecoder.Decode("---444-"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("4444-4--4"),
+				StringDecoder.Decode("-444-444-"),
 				StringDecoder.Decode("44----4"),
 				StringDecoder.Decode("4-4---4"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("444444-444-"),
 				StringDecoder.Decode("-4--44-"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("44-444--4"),
 				StringDecoder.Decode("--44--4"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("4444--44-"),
+				StringDecoder.Decode("-44444--4"),
+				StringDecoder.Decode("444-4-44-"),
+				StringDecoder.Decode("4-444-44-"),
+				StringDecoder.Decode("44444444--4"),
+				StringDecoder.Decode("-4-44444-"),
 				StringDecoder.Decode("44-44-4-4"),
 				StringDecoder.Decode("--4-4-4"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("4444-44444-"),
+				StringDecoder.Decode("-4444-4-4"),
+				StringDecoder.Decode("44--4444-"),
+				StringDecoder.Decode("4-4-4444-"),
 				StringDecoder.Decode("4444444-4-4"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("-44-444-4"),
+				StringDecoder.Decode("44-4444444-"),
+				StringDecoder.Decode("--444444-"),
 				StringDecoder.Decode("44444-444-4"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("-444444444-"),
 				StringDecoder.Decode("444-44444-4"),
 				StringDecoder.Decode("4-4444444-4"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("444444444444-"),
+				StringDecoder.Decode("-4-4-4444"),
 				StringDecoder.Decode("44-4-4--"),
 				StringDecoder.Decode("---4--"),
 				StringDecoder.Decode("4444-4-4444"),
 				StringDecoder.Decode("-444-4--"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("44---4444"),
+				StringDecoder.Decode("4-4--4444"),
+				StringDecoder.Decode("444444-4--"),
 				StringDecoder.Decode("-4----"),
 				StringDecoder.Decode("44-444-4444"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("--44-4444"),
 				StringDecoder.Decode("4444----"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("-44444-4444"),
 				StringDecoder.Decode("444-4---"),
 				StringDecoder.Decode("4-444---"),
 				StringDecoder.Decode("44444444-4444"),
 				StringDecoder.Decode("-4-444--"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("44-4--444"),
 				StringDecoder.Decode("----444"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("4444-444--"),
+				StringDecoder.Decode("-444--444"),
 				StringDecoder.Decode("44--44--"),
 				StringDecoder.Decode("4-4-44--"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("444444--444"),
+				StringDecoder.Decode("-44-4-444"),
+				StringDecoder.Decode("44-44444--"),
 				StringDecoder.Decode("--4444--"),
 				StringDecoder.Decode("44444-4-444"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("-4444444--"),
 				StringDecoder.Decode("444-444-444"),
 				StringDecoder.Decode("4-44444-444"),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("4444444444--"),
 				StringDecoder.Decode("-4-44-4-"),
 				StringDecoder.Decode("44-4-444444"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("---444444"),
+				StringDecoder.Decode("4444-44-4-"),
+				StringDecoder.Decode("-444-444444"),
 				StringDecoder.Decode("44--4-4-"),
 				StringDecoder.Decode("4-4-4-4-"),
 				StringDecoder.Decode("444444-444444"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("-4--44444"),
+				StringDecoder.Decode("44-4444-4-"),
 				StringDecoder.Decode("--444-4-"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("4444--44444"),
+				StringDecoder.Decode("-444444-4-"),
 				StringDecoder.Decode("444-4-44444"),
 				StringDecoder.Decode("4-444-44444"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("444444444-4-"),
+				StringDecoder.Decode("-4-44444444"),
+				StringDecoder.Decode("44-44-444-"),
 				StringDecoder.Decode("--4-444-"),
 				StringDecoder.Decode("4444-44444444"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("-4444-444-"),
+				StringDecoder.Decode("44--4444444"),
 				StringDecoder.Decode("4-4-4444444"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("4444444-444-"),
+				StringDecoder.Decode("-44-44444-"),
 				StringDecoder.Decode("44-4444444444"),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
-				StringDecoder.Decode(""),
+				StringDecoder.Decode("--444444444"),
+				StringDecoder.Decode("44444-44444-"),
+				StringDecoder.Decode("-444444444444"),
+				StringDecoder.Decode("444-4444444-"),
+				StringDecoder.Decode("4-444444444-"),
 				StringDecoder.Decode("444444444444444")
 			};
 			this.pairValues = new string[]
