@@ -831,79 +831,82 @@ namespace EvneDor
 					{
 					case "CODE128":
 						{
-							this.BearerBarHoriz = 3;
+							this.BarcodeType = 13;
 							break;
 						}
 
 					case "CODE128A":
 						{
-							this.BearerBarHoriz = 2;
+							this.BarcodeType = 13;
+							this.EncodingMode = 'A';
 							break;
 						}
 
 					case "CODE128B":
 						{
-							this.BearerBarHoriz = 0;
+							this.BarcodeType = 13;
+							this.EncodingMode = 'B';
 							break;
 						}
 
 					case "CODE128C":
 						{
-							this.BearerBarHoriz = 1;
+							this.BarcodeType = 13;
+							this.EncodingMode = 'C';
 							break;
 						}
 
 					case "CODE39":
 						{
-							this.BearerBarHoriz = 4;
+							this.BarcodeType = 0;
 							break;
 						}
 
 					case "CODE39 EXTENDED":
 						{
-							this.BearerBarHoriz = 5;
+							this.BarcodeType = 1;
 							break;
 						}
 
 					case "CODABAR":
 						{
-							this.BearerBarHoriz = 6;
+							this.BarcodeType = 4;
 							break;
 						}
 
 					case "PLANET":
 						{
-							this.BearerBarHoriz = 9;
+							this.BarcodeType = 16;
 							break;
 						}
 
 					case "POSTNET":
 						{
-							this.BearerBarHoriz = 10;
+							this.BarcodeType = 15;
 							break;
 						}
 
 					case "UPC E":
 						{
-							this.BearerBarHoriz = 14;
+							this.BarcodeType = 12;
 							break;
 						}
 
 					case "EAN 13":
 						{
-							this.BearerBarHoriz = 13;
+							this.BarcodeType = 10;
 							break;
 						}
 
 					case "EAN 13 WITH AUTOADDON":
 						{
-							this.BearerBarHoriz = 15;
+							this.BarcodeType = 10;
 							break;
 						}
 
 					case "EAN 2":
 						{
-							this.BearerBarHoriz = 17;
+							this.BarcodeType = 10;
 							break;
 						}
 
@@ -911,27 +914,28 @@ namespace EvneDor
 						{
 							if (codetype == StringDecoder.Decode("\u001F\u001B\u0014ki"))
 							{
-								this.BearerBarHoriz = 7;
+								this.BarcodeType = 10;
 							}
 							else if (codetype == StringDecoder.Decode("\u001F\u001B\u0014b"))
 							{
-								this.BearerBarHoriz = 8;
+								this.BarcodeType = 11;
 							}
 							else if (codetype == StringDecoder.Decode("\u0017\u001B\u000Eho"))
 							{
-								this.BearerBarHoriz = 11;
+								this.BarcodeType = 8;
 							}
 							else if (codetype == StringDecoder.Decode("\u0017\t\u0013"))
 							{
-								this.BearerBarHoriz = 12;
+								this.BarcodeType = 5;
 							}
 							else if (codetype == StringDecoder.Decode("\u000F\n\u0019\u001B"))
 							{
-								this.BearerBarHoriz = 16;
+								this.BarcodeType = 6;
 							}
 							else
 							{
-								this.BearerBarHoriz = 2;
+								this.BarcodeType = 13;
+								this.EncodingMode = 'A';
 							}
 							break;
 						}

@@ -497,7 +497,7 @@ namespace EvneDor
                 }
                 else
                 {
-                    this.outputImage = new Bitmap((int) height, (int) width);
+                    this.outputImage = new Bitmap((int) width, (int) height);
                 }
                 this.outputImage.SetResolution(this.Resolution, this.Resolution);
                 graphics = Graphics.FromImage(this.outputImage);
