@@ -11,5 +11,17 @@ namespace EvneDor.Tests
 			byte[] png = new MidaDexLinear().I2of5("123456", true, false, false, "PNG", 96, 0, "3", "1", "10");
 			Assert.Equal("123456", Images.Read(png, BarcodeFormat.ITF));
 		}
+
+		[Theory]
+		[InlineData("JPG", "FFD8")]
+		[InlineData("GIF", "4749")]
+		[InlineData("TIFF", "4949")]
+		[InlineData("BMP", "424D")]
+		[InlineData("no such format", "FFD8")]
+		public void ImageFormatNamesChooseTheEncoder(string imageFormat, string signature)
+		{
+			byte[] image = new MidaDexLinear().I2of5("123456", true, false, false, imageFormat, 96, 0, "3", "1", "10");
+			Assert.Equal(signature, image[0].ToString("X2") + image[1].ToString("X2"));
+		}
 	}
 }
