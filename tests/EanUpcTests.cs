@@ -47,6 +47,15 @@ namespace EvneDor.Tests
 			Assert.Equal("11234562", Images.Read(UPCe("1123456", '1'), BarcodeFormat.UPC_E));
 		}
 
+		[Fact]
+		public void UPCaAndUPCeWithoutTextReadBack()
+		{
+			byte[] upca = new MidaDexLinear().UPCa("04210000526", false, true, true, "PNG", 96, 0, "1", "10");
+			byte[] upce = new MidaDexLinear().UPCe("0425261", false, true, true, "PNG", '0', 96, 0, "1", "10");
+			Assert.Equal("042100005264", Images.Read(upca, BarcodeFormat.UPC_A));
+			Assert.Equal("04252614", Images.Read(upce, BarcodeFormat.UPC_E));
+		}
+
 		[Theory]
 		[InlineData("59012341234512", "12")]
 		[InlineData("59012341234512345", "12345")]

@@ -40,11 +40,11 @@ namespace EvneDor
       float fy = 0F;
       SizeF @as2 = @as.MeasureString(text1, font1);
       fy = @as2.Width;
-      if (this.BarcodeType == 6)
+      if (this.ShowText2 && (this.BarcodeType == 6))
       {
         fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (@as.MeasureString(this.DisplayText.ToString().Substring(0, 1), this.textFont).Width / 2F);
       }
-      else if (this.BarcodeType == 12)
+      else if (this.ShowText2 && (this.BarcodeType == 12))
       {
         if ((!this.HasTwoDigitAddOn && !this.HasFiveDigitAddOn))
         {
