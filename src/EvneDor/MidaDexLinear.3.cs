@@ -491,14 +491,7 @@ namespace EvneDor
                 height = height + this.BorderThickness * this.ModuleWidth;
                 graphics.Dispose();
                 graphics = null;
-                if ((this.rotate == 0) || (this.rotate == 180))
-                {
-                    this.outputImage = new Bitmap((int) width, (int) height);
-                }
-                else
-                {
-                    this.outputImage = new Bitmap((int) width, (int) height);
-                }
+                this.outputImage = new Bitmap((int) width, (int) height);
                 this.outputImage.SetResolution(this.Resolution, this.Resolution);
                 graphics = Graphics.FromImage(this.outputImage);
                 graphics.PageUnit = GraphicsUnit.Pixel;
