@@ -10,6 +10,8 @@ namespace EvneDor.Tests
 		{
 			byte[] png = new MidaDexLinear().I2of5("123456", true, false, false, "PNG", 96, 0, "3", "1", "10");
 			Assert.Equal("123456", Images.Read(png, BarcodeFormat.ITF));
+			// The bytes end with the PNG's IEND chunk, not with unused room behind it.
+			Assert.Equal("AE-42-60-82", System.BitConverter.ToString(png, png.Length - 4));
 		}
 
 		[Theory]

@@ -17,6 +17,11 @@ namespace EvneDor.Tests
 		[InlineData("HELLO 128", "A")]
 		[InlineData("123456", "C")]
 		[InlineData("ABC123456789", "0")]
+		[InlineData("A\tB", "A")]
+		[InlineData("A\tB", "B")]
+		[InlineData("A\t\tB", "B")]
+		[InlineData("12\t", "C")]
+		[InlineData("12\t\t34", "C")]
 		public void Code128ReadsBackInEachSet(string barcode, string set)
 		{
 			Assert.Equal(barcode, Code128(barcode, set));

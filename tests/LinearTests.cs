@@ -8,9 +8,9 @@ namespace EvneDor.Tests
 {
 	public class LinearTests
 	{
-		private static byte[] Linear(string barcode, string codeType, string imageFormat = "PNG", int rotate = 0, int dpi = 96)
+		private static byte[] Linear(string barcode, string codeType, string imageFormat = "PNG", int rotate = 0, int dpi = 96, string codabarStart = "A", string codabarStop = "B")
 		{
-			return new MidaDexLinear().Linear(barcode, codeType, "B", true, false, false, false, imageFormat, 96, rotate, 0.2f, 0.2f, 3f, "0", 0.3226f, 0.127f, "0.066", "White", "Black", "A", "B", "1", "10", 0, 0, "0", 0, dpi);
+			return new MidaDexLinear().Linear(barcode, codeType, "B", true, false, false, false, imageFormat, 96, rotate, 0.2f, 0.2f, 3f, "0", 0.3226f, 0.127f, "0.066", "White", "Black", codabarStart, codabarStop, "1", "10", 0, 0, "0", 0, dpi);
 		}
 
 		private static Size Dimensions(byte[] image)
@@ -24,7 +24,16 @@ namespace EvneDor.Tests
 		[Fact]
 		public void LinearDrawsTheSymbologyItsCodeTypeNames()
 		{
-			Assert.Equal("CODE39", Images.Read(Linear("CODE39", "Code39"), BarcodeFormat.CODE_39));
+			byte[] png = Linear("CODE39", "Code39");
+			Assert.Equal("CODE39", Images.Read(png, BarcodeFormat.CODE_39));
+			// The bytes end with the PNG's IEND chunk, not with unused room behind it.
+			Assert.Equal("AE-42-60-82", System.BitConverter.ToString(png, png.Length - 4));
+		}
+
+		[Fact]
+		public void EmptyCodabarStartAndStopLeaveOtherSymbologiesDrawn()
+		{
+			Assert.Equal("CODE39", Images.Read(Linear("CODE39", "CODE39", codabarStart: "", codabarStop: ""), BarcodeFormat.CODE_39));
 		}
 
 		[Theory]

@@ -367,7 +367,7 @@ namespace EvneDor
 				}
 				else
 				{
-					barWidthInches = (float)Convert.ToDouble(oldText);
+					barWidthInches = (float)Convert.ToDouble(oldText, culture);
 					barWidthMils = barWidthInches / 0.00254f;
 				}
 			}
@@ -800,8 +800,8 @@ namespace EvneDor
 			NarrowToWideRatio = CharGrouping.ToString();
 			CharGap = BearerBarHoriz.ToString();
 			MarginAdjust = BearerBarVert.ToString();
-			checkSeedOne = Convert.ToChar(CodabarStartChar);
-			checkSeedTwo = Convert.ToChar(CodabarStopChar);
+			CodabarStart = CodabarStartChar;
+			CodabarStop = CodabarStopChar;
 			TextColor = System.Drawing.Color.FromName(BarcodeColor);
 			backColor = System.Drawing.Color.FromName(BackGroundColor);
 			barColor = System.Drawing.Color.FromName(BarcodeColor);
@@ -992,7 +992,8 @@ namespace EvneDor
 				dib.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
 			}
             
-			return ms.GetBuffer() ;
+			dib.Dispose();
+			return ms.ToArray() ;
 		}
 
 		private string BuildPostnetBars(string s)
@@ -1001,7 +1002,7 @@ namespace EvneDor
 			if (s.Length == 6 )
 				s = StringDecoder.Decode("j") + s;
 			if (s.Length != 7)
-				s = "";
+				return varTemp;
 			string str1="";
 			string str2="";
 			string str3="";

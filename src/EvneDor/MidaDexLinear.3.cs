@@ -117,7 +117,8 @@ namespace EvneDor
                     image.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
                     break;
             }
-            return stream.GetBuffer();
+            image.Dispose();
+            return stream.ToArray();
         }
 
         [WebMethod]
@@ -416,7 +417,7 @@ namespace EvneDor
                 StringFormat format = StringFormat.GenericTypographic;
                 format.Alignment = StringAlignment.Center;
                 format.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
-                blankGraphics.DrawString(this.encoderHelper.GetText(), this.textFont, new SolidBrush(Color.White), new RectangleF(0, 0, 195, 48), format);
+                blankGraphics.DrawString(this.encoderHelper.GetText(), this.textFont, new SolidBrush(Color.Black), new RectangleF(0, 0, 195, 48), format);
                 blankGraphics.Dispose();
                 blankGraphics = null;
                 return blank;
@@ -431,7 +432,6 @@ namespace EvneDor
                 graphics.PageScale = 1f;
                 this.PositionAddOn(graphics, this.textFont, this.EncodedData.ToString());
                 this.DrawSymbol(graphics);
-                probe = null;
                 this.drawBars = true;
                 float height = 0;
                 double width = 0;
@@ -491,6 +491,8 @@ namespace EvneDor
                 height = height + this.BorderThickness * this.ModuleWidth;
                 graphics.Dispose();
                 graphics = null;
+                probe.Dispose();
+                probe = null;
                 this.outputImage = new Bitmap((int) width, (int) height);
                 this.outputImage.SetResolution(this.Resolution, this.Resolution);
                 graphics = Graphics.FromImage(this.outputImage);
@@ -542,6 +544,7 @@ namespace EvneDor
                 Bitmap result;
                 try
                 {
+                    this.textFont.Dispose();
                     this.textFont = null;
                     result = this.outputImage;
                 }
@@ -938,7 +941,7 @@ namespace EvneDor
                 x = x / this.Resolution * 72;
                 y = y / this.Resolution * 72;
                 g.PageUnit = GraphicsUnit.Point;
-                g.DrawString(text, this.textFont, new SolidBrush(this.TextColor), x + this.LeftMargin, y);
+                g.DrawString(text, this.textFont, new SolidBrush(this.TextColor), x + this.LeftMargin / this.Resolution * 72, y);
                 g.PageUnit = GraphicsUnit.Pixel;
             }
             else if (this.BarcodeType == 6)

@@ -80,6 +80,10 @@ namespace EvneDor
       brush1.Color = Color.Black;
       @as.DrawString(text1, font1, brush1, rectangle1, format1);
       @as.PageUnit = GraphicsUnit.Pixel;
+      font1.Dispose();
+      brush1.Dispose();
+      pen1.Dispose();
+      format1.Dispose();
       font1 = null;
     }
 
@@ -251,6 +255,7 @@ namespace EvneDor
       float hy = 0F;
       float hd = 0F;
       @as.DrawString(by, this.textFont, brush1, hy, hd);
+      brush1.Dispose();
     }
     private void ComputeModulo10Check()
     {

@@ -432,7 +432,9 @@ namespace EvneDor {
                 }
                 if (string.Equals(bars.Substring(position, 1), StringDecoder.Decode("8"))) {
                     if (this.drawBars) {
-                        graphics.FillRectangle(new System.Drawing.SolidBrush(this.barColor), this.CurrentX, this.TopMargin, width, height);
+                        using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(this.barColor)) {
+                            graphics.FillRectangle(brush, this.CurrentX, this.TopMargin, width, height);
+                        }
                     }
                 }
                 else {
@@ -454,9 +456,9 @@ namespace EvneDor {
                             && (character < 128))) {
                     grouped.Append(text[position]);
                     count = (count + 1);
-                }
-                if (((count % this.groupSize) == 0)) {
-                    grouped.Append(Convert.ToChar(32));
+                    if (((count % this.groupSize) == 0)) {
+                        grouped.Append(Convert.ToChar(32));
+                    }
                 }
             }
             return grouped;
@@ -495,7 +497,9 @@ namespace EvneDor {
                     }
                 }
                 if (this.drawBars) {
-                    graphics.FillRectangle(new System.Drawing.SolidBrush(this.barColor), this.CurrentX, top, this.ModuleWidth, height);
+                    using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(this.barColor)) {
+                        graphics.FillRectangle(brush, this.CurrentX, top, this.ModuleWidth, height);
+                    }
                 }
                 this.CurrentX = (this.CurrentX + this.ModuleWidth);
                 this.CurrentX = (this.CurrentX + this.interCharGap);

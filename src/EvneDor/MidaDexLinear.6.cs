@@ -462,14 +462,14 @@ public partial class MidaDexLinear : System.Web.Services.WebService
                     switch (EncodingMode)
                     {
                         case 'A':
-                            EncodedData += (char)(charsArray[i - 1] + 96);
+                            EncodedData += charsArray[i - 1];
                             break;
                         case 'B':
-                            if (charsArray[i - 1] < 32)
+                            if ((i < InputData.Length) && (charsArray[i] < 32))
                             {
                                 EncodedData +=  'É';
                                 EncodedData += (char)(charsArray[i - 1] + 96);
-                                EncodedData += (char)(EncodedData[i] + 96);
+                                EncodedData += (char)(charsArray[i] + 96);
                                 EncodedData += 'È';
                                 i += 1;
                             }
@@ -481,19 +481,20 @@ public partial class MidaDexLinear : System.Web.Services.WebService
                             }
                             break;
                         case 'C':
-                            if (charsArray[i - 1] < 32)
+                            if ((i < InputData.Length) && (charsArray[i] < 32))
                             {
                                 EncodedData += 'É';
                                 EncodedData += 'É';
-                                EncodedData += (char)(charsArray[i - 1] + 64);
-                                EncodedData += (char)(charsArray[i] + 64);
+                                EncodedData += (charsArray[i - 1] + 64).ToString();
+                                EncodedData += (charsArray[i] + 64).ToString();
                                 EncodedData += StringDecoder.Decode("cc");
                                 i += 1;
                             }
                             else
                             {
                                 EncodedData += 'É';
-                                EncodedData += (char)(charsArray[i - 1] + 64);
+                                EncodedData += 'É';
+                                EncodedData += (charsArray[i - 1] + 64).ToString();
                                 EncodedData += StringDecoder.Decode("cc");
                             }
                             break;
