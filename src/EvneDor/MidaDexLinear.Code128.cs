@@ -151,7 +151,7 @@ public partial class MidaDexLinear : System.Web.Services.WebService
     {
     }
 
-    private void ComputeChecksums()
+    private void EncodeCode93Extended()
     {
         char[] charsArray = InputData.ToCharArray();
         int charNum = 0;
@@ -281,7 +281,7 @@ public partial class MidaDexLinear : System.Web.Services.WebService
 
     }
 
-    private void DrawEncoded(Graphics graphicsObject)
+    private void DrawCode93Extended(Graphics graphicsObject)
     {
         String barCodedValue = "";
         String textString = "";
@@ -361,7 +361,7 @@ public partial class MidaDexLinear : System.Web.Services.WebService
         }
     }
 
-    private void DrawFrame(Graphics graphicsObject)
+    private void DrawMatrix2Of5(Graphics graphicsObject)
     {
         String barCodedValue = "";
         String textString = "";
@@ -391,7 +391,7 @@ public partial class MidaDexLinear : System.Web.Services.WebService
 
     }
 
-    private void EncodeNumeric()
+    private void EncodeInterleaved2Of5()
     {
         for (int i = 0; i <= InputData.Length - 1; i++)
         {
@@ -445,7 +445,7 @@ public partial class MidaDexLinear : System.Web.Services.WebService
         }
     }
 
-    private void EncodeAll()
+    private void EncodeCode128()
     {
         char[] charsArray;
         string[] lookupCharArray = CodeSetB;

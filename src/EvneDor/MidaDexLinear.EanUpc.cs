@@ -87,7 +87,7 @@ namespace EvneDor
       font1 = null;
     }
 
-    private void SplitNumericParts()
+    private void ChooseTelepenMode()
     {
       this.IsSimpleNumeric = true;
       char[] chArray1 = this.InputData.ToCharArray();
@@ -235,7 +235,7 @@ namespace EvneDor
       else
         this.CheckCharacter = StringDecoder.Decode("");
     }
-    private void DrawCode39Bars(Graphics @as)
+    private void DrawCode39Extended(Graphics @as)
     {
       string text1 = StringDecoder.Decode("8-8-8-8-8");
       string text2 = StringDecoder.Decode("");
@@ -289,7 +289,7 @@ namespace EvneDor
         this.CheckCharacter = StringDecoder.Decode("");
       }
     }
-    private void DrawPrimaryBars(Graphics @as)
+    private void DrawPlanet(Graphics @as)
     {
       int i2 = 0;
       string[][] text1 = this.PrimaryTable;
@@ -312,7 +312,7 @@ namespace EvneDor
         this.DrawGuardBars(@as, text2, true);
       }
     }
-    private void DrawSecondaryBars(Graphics @as)
+    private void DrawPostnet(Graphics @as)
     {
       int i2 = 0;
       string[][] text1 = this.SecondaryTable;
@@ -331,7 +331,7 @@ namespace EvneDor
         this.DrawGuardBars(@as, text2, false);
       }
     }
-    private void PositionAddOn(Graphics @as, Font by, string @do)
+    private void LayoutCaption(Graphics @as, Font by, string @do)
     {
       if (this.BarcodeType == 6)
       {
@@ -753,15 +753,15 @@ namespace EvneDor
       {
         if ((this.InputData.Length == 6))
         {
-          this.InputData = this.BuildPostnetBars(StringDecoder.Decode("j") + this.InputData);
+          this.InputData = this.ExpandUpcE(StringDecoder.Decode("j") + this.InputData);
         }
         else if ((this.InputData.Length == 7))
         {
-          this.InputData = this.BuildPostnetBars(this.InputData);
+          this.InputData = this.ExpandUpcE(this.InputData);
         }
         else if ((this.InputData.Length == 8))
         {
-          this.InputData = this.BuildPostnetBars(this.InputData.Substring(0, 7));
+          this.InputData = this.ExpandUpcE(this.InputData.Substring(0, 7));
         }
         if (((this.InputData.Length < 11) || (this.InputData.Length > 0x11)))
         {
@@ -948,7 +948,7 @@ namespace EvneDor
         }
       }
     }
-    private void DrawEan13Bars(Graphics @as)
+    private void DrawEan13(Graphics @as)
     {
       string text1 = StringDecoder.Decode("");
       string text2 = StringDecoder.Decode("");

@@ -430,7 +430,7 @@ namespace EvneDor
                 Graphics graphics = Graphics.FromImage(probe);
                 graphics.PageUnit = GraphicsUnit.Pixel;
                 graphics.PageScale = 1f;
-                this.PositionAddOn(graphics, this.textFont, this.EncodedData.ToString());
+                this.LayoutCaption(graphics, this.textFont, this.EncodedData.ToString());
                 this.DrawSymbol(graphics);
                 this.drawBars = true;
                 float height = 0;
@@ -515,7 +515,7 @@ namespace EvneDor
                     this.backColor = Color.Black;
                 }
                 graphics.Clear(this.backColor);
-                this.PositionAddOn(graphics, this.textFont, this.EncodedData.ToString());
+                this.LayoutCaption(graphics, this.textFont, this.EncodedData.ToString());
                 this.DrawSymbol(graphics);
                 if (this.ShowText2)
                 {
@@ -644,7 +644,7 @@ namespace EvneDor
                     break;
 
                 case 17:
-                    this.SplitNumericParts();
+                    this.ChooseTelepenMode();
                     break;
 
                 case 6:
@@ -679,11 +679,11 @@ namespace EvneDor
                         break;
 
                     case 14:
-                        this.ComputeChecksums();
+                        this.EncodeCode93Extended();
                         break;
 
                     case 2:
-                        this.EncodeNumeric();
+                        this.EncodeInterleaved2Of5();
                         break;
 
                     case 3:
@@ -712,7 +712,7 @@ namespace EvneDor
                         break;
 
                     case 13:
-                        this.EncodeAll();
+                        this.EncodeCode128();
                         break;
 
                     case 10:
@@ -732,7 +732,7 @@ namespace EvneDor
                         break;
 
                     case 17:
-                        this.PrepareCode128();
+                        this.EncodeTelepen();
                         break;
                 }
             }
@@ -773,7 +773,7 @@ namespace EvneDor
             this.CurrentX = this.LeftMargin;
             if (this.BarcodeType == 0)
             {
-                this.DrawNumericCode(g);
+                this.DrawCode39(g);
             }
             else if (this.BarcodeType == 13)
             {
@@ -785,7 +785,7 @@ namespace EvneDor
             }
             else if (this.BarcodeType == 1)
             {
-                this.DrawCode39Bars(g);
+                this.DrawCode39Extended(g);
             }
             else if (this.BarcodeType == 9)
             {
@@ -793,11 +793,11 @@ namespace EvneDor
             }
             else if (this.BarcodeType == 14)
             {
-                this.DrawEncoded(g);
+                this.DrawCode93Extended(g);
             }
             else if (this.BarcodeType == 3)
             {
-                this.DrawPlessey(g);
+                this.DrawCode11(g);
             }
             else if (this.BarcodeType == 4)
             {
@@ -809,19 +809,19 @@ namespace EvneDor
             }
             else if (this.BarcodeType == 5)
             {
-                this.DrawPostnet(g);
+                this.DrawMsi(g);
             }
             else if (this.BarcodeType == 8)
             {
-                this.DrawFrame(g);
+                this.DrawMatrix2Of5(g);
             }
             else if (this.BarcodeType == 16)
             {
-                this.DrawPrimaryBars(g);
+                this.DrawPlanet(g);
             }
             else if (this.BarcodeType == 15)
             {
-                this.DrawSecondaryBars(g);
+                this.DrawPostnet(g);
             }
             else if (this.BarcodeType == 6)
             {
@@ -833,15 +833,15 @@ namespace EvneDor
             }
             else if (this.BarcodeType == 11)
             {
-                this.DrawEan13(g);
+                this.DrawEan8(g);
             }
             else if (this.BarcodeType == 10)
             {
-                this.DrawEan13Bars(g);
+                this.DrawEan13(g);
             }
             else if (this.BarcodeType == 17)
             {
-                this.DrawCode39(g);
+                this.DrawTelepen(g);
             }
             this.DrawBorders(g);
         }

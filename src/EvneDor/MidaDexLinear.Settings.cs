@@ -996,7 +996,7 @@ namespace EvneDor
 			return ms.ToArray() ;
 		}
 
-		private string BuildPostnetBars(string s)
+		private string ExpandUpcE(string s)
 		{	
 			string  varTemp ="";
 			if (s.Length == 6 )

@@ -6,7 +6,7 @@ namespace EvneDor {
 
     public partial class MidaDexLinear : System.Web.Services.WebService {
 
-        private void DrawEan13(System.Drawing.Graphics graphics) {
+        private void DrawEan8(System.Drawing.Graphics graphics) {
             string bars = String.Empty;
             string widths = String.Empty;
             int index = 0;
@@ -240,7 +240,7 @@ namespace EvneDor {
             return result;
         }
         
-        private void DrawCode39(System.Drawing.Graphics graphics) {
+        private void DrawTelepen(System.Drawing.Graphics graphics) {
             string bars = String.Empty;
             string widths = String.Empty;
             string[] patterns = this.asciiPatterns;
@@ -271,7 +271,7 @@ namespace EvneDor {
             this.DrawPattern(graphics, StringDecoder.Decode("8-8-8-8-8-8"), this.TrailingDigits, false);
         }
         
-        private void DrawNumericCode(System.Drawing.Graphics graphics) {
+        private void DrawCode39(System.Drawing.Graphics graphics) {
             string bars = StringDecoder.Decode("8-8-8-8-8");
             string widths = String.Empty;
             string[][] table = this.Code39Table;
@@ -524,7 +524,7 @@ namespace EvneDor {
             }
         }
         
-        private void PrepareCode128() {
+        private void EncodeTelepen() {
             char[] characters = this.InputData.ToCharArray();
             this.DisplayText = new System.Text.StringBuilder();
             int index;
@@ -694,7 +694,7 @@ namespace EvneDor {
             }
         }
         
-        private void DrawPostnet(System.Drawing.Graphics graphics) {
+        private void DrawMsi(System.Drawing.Graphics graphics) {
             string bars = String.Empty;
             string widths = String.Empty;
             int index = 0;
@@ -873,7 +873,7 @@ namespace EvneDor {
             }
         }
         
-        private void DrawPlessey(System.Drawing.Graphics graphics) {
+        private void DrawCode11(System.Drawing.Graphics graphics) {
             string bars = String.Empty;
             string widths = String.Empty;
             string[][] table = this.mod11Symbols;
