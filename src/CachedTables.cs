@@ -4,5 +4,5 @@ internal class CachedTables
 {
     internal static Hashtable PrimaryTable;
     internal static Hashtable SecondaryTable;
-    internal static Hashtable TertiaryTable;
+    internal static Hashtable ImageFormatTable;
 }

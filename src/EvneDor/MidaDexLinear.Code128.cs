@@ -365,7 +365,7 @@ public partial class MidaDexLinear : System.Web.Services.WebService
     {
         String barCodedValue = "";
         String textString = "";
-        string[][] barCodeGenericLookupTableLocal = GuardTable;
+        string[][] barCodeGenericLookupTableLocal = twoOfFivePatterns;
         int lookupCharArrayPosition = 0;
         for (int i = 0; i <= EncodedData.Length - 1; i++)
         {

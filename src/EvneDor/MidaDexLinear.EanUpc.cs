@@ -292,7 +292,7 @@ namespace EvneDor
     private void DrawPlanet(Graphics @as)
     {
       int i2 = 0;
-      string[][] text1 = this.PrimaryTable;
+      string[][] text1 = this.planetPatterns;
       string text2 = StringDecoder.Decode("");
       for (int iy = 0; iy <= (this.EncodedData.Length - 1); iy++)
       {
@@ -315,7 +315,7 @@ namespace EvneDor
     private void DrawPostnet(Graphics @as)
     {
       int i2 = 0;
-      string[][] text1 = this.SecondaryTable;
+      string[][] text1 = this.postnetPatterns;
       string text2 = StringDecoder.Decode("");
       for (int iy = 0; iy <= (this.EncodedData.Length - 1); iy++)
       {

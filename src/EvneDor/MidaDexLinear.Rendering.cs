@@ -27,7 +27,7 @@ namespace EvneDor
 
         private void ApplyImageFormat(string format)
         {
-            if (CachedTables.TertiaryTable == null)
+            if (CachedTables.ImageFormatTable == null)
             {
                 Hashtable formats = new Hashtable(30, 0.5f);
                 formats.Add(StringDecoder.Decode("\u0010\n\u001d"), 0);
@@ -45,7 +45,7 @@ namespace EvneDor
                 formats.Add(StringDecoder.Decode("\n\u0014\u001d"), 12);
                 formats.Add(StringDecoder.Decode("\n4="), 13);
                 formats.Add(StringDecoder.Decode("*4="), 14);
-                CachedTables.TertiaryTable = formats;
+                CachedTables.ImageFormatTable = formats;
             }
 
             string name = format;
@@ -53,7 +53,7 @@ namespace EvneDor
 
             if (name != null)
             {
-                if ((index = CachedTables.TertiaryTable[index]) != null)
+                if ((index = CachedTables.ImageFormatTable[index]) != null)
                 {
                     switch ((int) index)
                     {

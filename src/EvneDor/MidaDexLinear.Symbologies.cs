@@ -361,7 +361,7 @@ namespace EvneDor {
         private void DrawInterleaved2Of5(System.Drawing.Graphics graphics) {
             string bars = String.Empty;
             string widths = String.Empty;
-            string[][] table = this.GuardTable;
+            string[][] table = this.twoOfFivePatterns;
             for (int position = 0; (position <= (this.EncodedData.Length - 1)); position = (position + 1)) {
                 if ((position == 0)) {
                     bars = StringDecoder.Decode("8-8-");
@@ -709,9 +709,9 @@ namespace EvneDor {
                         widths = StringDecoder.Decode("4-4");
                     }
                     else {
-                        index = this.IndexOfSymbol(this.postalPatterns, this.EncodedData.Substring(position, 1));
+                        index = this.IndexOfSymbol(this.msiPatterns, this.EncodedData.Substring(position, 1));
                         bars = StringDecoder.Decode("8-8-8-8-");
-                        widths = this.postalPatterns[index][1];
+                        widths = this.msiPatterns[index][1];
                     }
                 }
                 this.DrawPattern(graphics, bars, widths, false);
@@ -732,10 +732,10 @@ namespace EvneDor {
                 int checkDigit = 0;
                 for (int position = (this.EncodedData.Length - 1); (position >= 0); position = (position - 1)) {
                     if (odd) {
-                        oddSum = (oddSum + this.IndexOfSymbol(this.GuardTable, this.EncodedData.Substring(position, 1)));
+                        oddSum = (oddSum + this.IndexOfSymbol(this.twoOfFivePatterns, this.EncodedData.Substring(position, 1)));
                     }
                     else {
-                        evenSum = (evenSum + this.IndexOfSymbol(this.GuardTable, this.EncodedData.Substring(position, 1)));
+                        evenSum = (evenSum + this.IndexOfSymbol(this.twoOfFivePatterns, this.EncodedData.Substring(position, 1)));
                     }
                     odd = !(odd);
                 }
@@ -754,7 +754,7 @@ namespace EvneDor {
         private void DrawStandard2Of5(System.Drawing.Graphics graphics) {
             string bars = String.Empty;
             string widths = String.Empty;
-            string[][] table = this.GuardTable;
+            string[][] table = this.twoOfFivePatterns;
             int index = 0;
             for (int position = 0; (position <= (this.EncodedData.Length - 1)); position = (position + 1)) {
                 if (string.Equals(this.EncodedData.Substring(position, 1), StringDecoder.Decode("r"))) {
@@ -770,7 +770,7 @@ namespace EvneDor {
                     }
                     else {
                         index = this.IndexOfSymbol(table, this.EncodedData.Substring(position, 1));
-                        widths = this.GuardTable[index][1];
+                        widths = this.twoOfFivePatterns[index][1];
                         for (int element = 0; (element <= (widths.Length - 1)); element = (element + 1)) {
                             this.DrawPattern(graphics, StringDecoder.Decode("8"), widths.Substring(element, 1), false);
                             this.DrawPattern(graphics, StringDecoder.Decode("-"), StringDecoder.Decode("-"), false);

@@ -13,8 +13,8 @@ namespace EvneDor
 	{
 		private System.ComponentModel.IContainer components;
 		private string[][] Code39Table;
-		private string[][] GuardTable;
-		private string[][] postalPatterns;
+		private string[][] twoOfFivePatterns;
+		private string[][] msiPatterns;
 		private string[][] mod11Symbols;
 		private string[][] mod16Symbols;
 		private string[][] LeftTableA;
@@ -35,8 +35,8 @@ namespace EvneDor
 		private string[] CodeSetA;
 		private string[] CodeSetB;
 		private string[] CodeSetC;
-		private string[][] SecondaryTable;
-		private string[][] PrimaryTable;
+		private string[][] postnetPatterns;
+		private string[][] planetPatterns;
 		private string[] asciiPatterns;
 		private string[] pairValues;
 		private int BarcodeType;
@@ -338,7 +338,7 @@ namespace EvneDor
 					StringDecoder.Decode("4-44-4-44")
 				}
 			};
-			this.GuardTable = new string[][]
+			this.twoOfFivePatterns = new string[][]
 			{
 				new string[]
 				{
@@ -391,7 +391,7 @@ namespace EvneDor
 					StringDecoder.Decode("4-4-4")
 				}
 			};
-			this.postalPatterns = new string[][]
+			this.msiPatterns = new string[][]
 			{
 				new string[]
 				{
@@ -1952,7 +1952,7 @@ namespace EvneDor
 				StringDecoder.Decode("") + 'É' + 'É',
 				StringDecoder.Decode("") + 'Ê' + 'Ê'
 			};
-			this.SecondaryTable = new string[][]
+			this.postnetPatterns = new string[][]
 			{
 				new string[]
 				{
@@ -2005,7 +2005,7 @@ namespace EvneDor
 					StringDecoder.Decode("kjkjj")
 				}
 			};
-			this.PrimaryTable = new string[][]
+			this.planetPatterns = new string[][]
 			{
 				new string[]
 				{
