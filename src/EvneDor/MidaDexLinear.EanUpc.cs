@@ -15,7 +15,7 @@ namespace EvneDor
       float hd = 0F;
       float he = 0F;
       float ha = this.textFont.GetHeight();
-      if (!this.ShowText2)
+      if (!this.showText)
       {
         ha = 0F;
       }
@@ -40,11 +40,11 @@ namespace EvneDor
       float fy = 0F;
       SizeF @as2 = @as.MeasureString(text1, font1);
       fy = @as2.Width;
-      if (this.ShowText2 && (this.BarcodeType == 6))
+      if (this.showText && (this.BarcodeType == 6))
       {
         fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (@as.MeasureString(this.DisplayText.ToString().Substring(0, 1), this.textFont).Width / 2F);
       }
-      else if (this.ShowText2 && (this.BarcodeType == 12))
+      else if (this.showText && (this.BarcodeType == 12))
       {
         if ((!this.HasTwoDigitAddOn && !this.HasFiveDigitAddOn))
         {

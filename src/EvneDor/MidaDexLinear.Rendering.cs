@@ -16,8 +16,8 @@ namespace EvneDor
             this.BarHeight2 = BarHeight;
             this.EncodingMode = Convert.ToChar(Code128Set);
             this.BarcodeType = 13;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.ApplyTilde = ApplyTilde;
@@ -60,31 +60,31 @@ namespace EvneDor
                         case 0:
                         case 1:
                         case 2:
-                            this.BearerBarHoriz = 0;
+                            this.ImageFormatIndex = 0;
                             return;
 
                         case 3:
                         case 4:
                         case 5:
-                            this.BearerBarHoriz = 1;
+                            this.ImageFormatIndex = 1;
                             return;
 
                         case 6:
                         case 7:
                         case 8:
-                            this.BearerBarHoriz = 3;
+                            this.ImageFormatIndex = 3;
                             return;
 
                         case 9:
                         case 10:
                         case 11:
-                            this.BearerBarHoriz = 4;
+                            this.ImageFormatIndex = 4;
                             return;
 
                         case 12:
                         case 13:
                         case 14:
-                            this.BearerBarHoriz = 2;
+                            this.ImageFormatIndex = 2;
                             break;
                     }
                 }
@@ -95,7 +95,7 @@ namespace EvneDor
         {
             System.IO.MemoryStream stream = new System.IO.MemoryStream();
             Bitmap image = this.RenderBitmap();
-            switch (this.BearerBarHoriz)
+            switch (this.ImageFormatIndex)
             {
                 case 1:
                     image.Save(stream, System.Drawing.Imaging.ImageFormat.Gif);
@@ -135,13 +135,13 @@ namespace EvneDor
             this.BarWidthMils = XDimensionMils;
             this.BarHeight2 = BarHeight;
             this.NarrowWide = Narrow2Wide;
-            this.ShowBorder = ShowText;
+            this.ShowText = ShowText;
             this.BarcodeType = 0;
-            this.CharGrouping = Resolution;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -153,12 +153,12 @@ namespace EvneDor
             this.BarHeight2 = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 1;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -170,12 +170,12 @@ namespace EvneDor
             this.BarHeight2 = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 2;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -187,12 +187,12 @@ namespace EvneDor
             this.BarHeight2 = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 3;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -204,12 +204,12 @@ namespace EvneDor
             this.BarHeight2 = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 4;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -221,12 +221,12 @@ namespace EvneDor
             this.BarHeight2 = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 5;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -237,12 +237,12 @@ namespace EvneDor
             this.BarWidthMils = XDimensionMils;
             this.BarHeight2 = BarHeight;
             this.BarcodeType = 6;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -253,12 +253,12 @@ namespace EvneDor
             this.BarWidthMils = XDimensionMils;
             this.BarHeight2 = BarHeight;
             this.BarcodeType = 7;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -270,12 +270,12 @@ namespace EvneDor
             this.BarHeight2 = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 8;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -287,12 +287,12 @@ namespace EvneDor
             this.BarHeight2 = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 9;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -303,11 +303,11 @@ namespace EvneDor
             this.BarWidthMils = XDimensionMils;
             this.BarHeight2 = BarHeight;
             this.BarcodeType = 10;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
-            this.ShowText = true;
+            this.CheckCharText = true;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -318,11 +318,11 @@ namespace EvneDor
             this.BarWidthMils = XDimensionMils;
             this.BarHeight2 = BarHeight;
             this.BarcodeType = 11;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
-            this.ShowText = true;
+            this.CheckCharText = true;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -334,12 +334,12 @@ namespace EvneDor
             this.BarHeight2 = BarHeight;
             this.CheckDigitMode = UPCESystem.ToString();
             this.BarcodeType = 12;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -348,12 +348,12 @@ namespace EvneDor
         public byte[] Planet(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate)
         {
             this.BarcodeType = 16;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -365,12 +365,12 @@ namespace EvneDor
             this.PostnetShort = PostnetShort;
             this.PostnetSpacing = PostnetSpacing;
             this.BarcodeType = 15;
-            this.ShowBorder = ShowText;
-            this.CharGrouping = Resolution;
+            this.ShowText = ShowText;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
         }
@@ -381,12 +381,12 @@ namespace EvneDor
             this.BarWidthMils = XDimensionMils;
             this.BarHeight2 = BarHeight;
             this.BarcodeType = 17;
-            this.ShowBorder = ShowText;
+            this.ShowText = ShowText;
             this.Barcode = Barcode;
             this.CheckChar = CheckChar;
-            this.ShowText = CheckCharText;
+            this.CheckCharText = CheckCharText;
 
-            this.CharGrouping = Resolution;
+            this.DotsPerInch = Resolution;
             this.rotate = Rotate;
             this.ApplyImageFormat(ImageFormat);
             return this.GetImageBytes();
@@ -445,7 +445,7 @@ namespace EvneDor
                 }
                 width = width + this.CurrentX + this.LeftMargin;
                 SizeF textSize;
-                if (this.ShowText2)
+                if (this.showText)
                 {
                     graphics.PageUnit = GraphicsUnit.Point;
                     textSize = graphics.MeasureString(this.DisplayText.ToString(), this.textFont);
@@ -463,7 +463,7 @@ namespace EvneDor
                 {
                     textLeft = width - 2 * this.LeftMargin;
                     textHeight = this.textFont.GetHeight();
-                    if (!this.ShowText2)
+                    if (!this.showText)
                     {
                         textHeight = 0;
                     }
@@ -517,7 +517,7 @@ namespace EvneDor
                 graphics.Clear(this.backColor);
                 this.LayoutCaption(graphics, this.textFont, this.EncodedData.ToString());
                 this.DrawSymbol(graphics);
-                if (this.ShowText2)
+                if (this.showText)
                 {
                     this.DrawCaption(graphics, this.DisplayText.ToString(), GraphicsUnit.Pixel);
                 }
@@ -744,9 +744,9 @@ namespace EvneDor
             {
                 this.EncodedData = this.EncodedData + this.CheckCharacter;
             }
-            if (this.ShowText2 && (this.EncodedData != StringDecoder.Decode("")))
+            if (this.showText && (this.EncodedData != StringDecoder.Decode("")))
             {
-                if (this.extendText && (this.BarcodeType != 13))
+                if (this.checkCharText && (this.BarcodeType != 13))
                 {
                     if (this.DisplayText != null)
                     {

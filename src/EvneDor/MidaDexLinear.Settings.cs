@@ -52,7 +52,7 @@ namespace EvneDor
 			}
 		}
 
-		private string ScaleFactor
+		private string WhiteBarIncrease
 		{
 			get
 			{
@@ -80,7 +80,7 @@ namespace EvneDor
 			}
 		}
 
-		private string CharGap
+		private string HorizontalBearerBar
 		{
 			get
 			{
@@ -102,7 +102,7 @@ namespace EvneDor
 			}
 		}
 
-		private string MarginAdjust
+		private string VerticalBearerBar
 		{
 			get
 			{
@@ -132,11 +132,11 @@ namespace EvneDor
 			}
 		}
 
-		private string NarrowToWideRatio
+		private string CharGrouping
 		{
 			get
 			{
-				return groupSize.ToString();
+				return charGrouping.ToString();
 			}
 			set
 			{
@@ -147,10 +147,10 @@ namespace EvneDor
 					{
 						number = 0f;
 					}
-					groupSize = Convert.ToInt32(number);
+					charGrouping = Convert.ToInt32(number);
 					return;
 				}
-				groupSize = 0;
+				charGrouping = 0;
 			}
 		}
 
@@ -209,20 +209,20 @@ namespace EvneDor
 			}
 		}
 
-		private bool ShowText
+		private bool CheckCharText
 		{
 			get
 			{
-				return extendText;
+				return checkCharText;
 			}
 			set
 			{
 				if (BarcodeType != 6 && BarcodeType != 12 && BarcodeType != 11 && BarcodeType != 10)
 				{
-					extendText = value;
+					checkCharText = value;
 					return;
 				}
-				extendText = true;
+				checkCharText = true;
 			}
 		}
 
@@ -605,15 +605,15 @@ namespace EvneDor
 			}
 		}
 
-		private bool ShowBorder
+		private bool ShowText
 		{
 			get
 			{
-				return ShowText2;
+				return showText;
 			}
 			set
 			{
-				ShowText2 = value;
+				showText = value;
 			}
 		}
 
@@ -661,21 +661,21 @@ namespace EvneDor
 			}
 		}
 
-		private int BearerBarHoriz
+		private int ImageFormatIndex
 		{
 			get
 			{
-				return bearerBarHoriz;
+				return imageFormatIndex;
 			}
 			set
 			{
 				try
 				{
-					bearerBarHoriz = value;
+					imageFormatIndex = value;
 				}
 				catch (Exception)
 				{
-					bearerBarHoriz = 5;
+					imageFormatIndex = 5;
 				}
 			}
 		}
@@ -711,7 +711,7 @@ namespace EvneDor
 			}
 		}
 
-		private int CharGrouping
+		private int DotsPerInch
 		{
 			get
 			{
@@ -796,10 +796,10 @@ namespace EvneDor
 		[WebMethod]
 		public byte[] Linear(string Barcode, string CodeType,  string Code128Set, bool ShowText, bool ApplyTilde, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, float LeftMargin, float TopMargin, float NarrowWide, string TextMargin, float PostnetTall, float PostnetShort, string PostnetSpacing, string BackGroundColor, string BarcodeColor, string CodabarStartChar, string CodabarStopChar,  string BarHeight, string XDimMils, int BearerBarHoriz, int BearerBarVert, string WhiteBarInc, int CharGrouping, int DPI)
 		{
-			ScaleFactor = WhiteBarInc;
-			NarrowToWideRatio = CharGrouping.ToString();
-			CharGap = BearerBarHoriz.ToString();
-			MarginAdjust = BearerBarVert.ToString();
+			WhiteBarIncrease = WhiteBarInc;
+			this.CharGrouping = CharGrouping.ToString();
+			HorizontalBearerBar = BearerBarHoriz.ToString();
+			VerticalBearerBar = BearerBarVert.ToString();
 			CodabarStart = CodabarStartChar;
 			CodabarStop = CodabarStopChar;
 			TextColor = System.Drawing.Color.FromName(BarcodeColor);
@@ -813,7 +813,7 @@ namespace EvneDor
 			guardHeightRatio = PostnetTall;
 			extraBarRatio = PostnetShort;
 			this.PostnetSpacing = PostnetSpacing;
-			ShowBorder = ShowText;
+			this.ShowText = ShowText;
 			BarWidthMils = XDimMils;	
 			if(DPI < 72 || DPI >600)
 			{
@@ -947,12 +947,12 @@ namespace EvneDor
 			guardHeightRatio = PostnetTall;
 			extraBarRatio = PostnetShort;
 			this.PostnetSpacing = PostnetSpacing;
-			ShowBorder = ShowText;
-			this.CharGrouping = Resolution;
+			this.ShowText = ShowText;
+			this.DotsPerInch = Resolution;
 			rotate = Rotate;
 			this.Barcode = Barcode;
 			this.CheckChar = CheckChar;
-			this.ShowText = CheckCharText;
+			this.CheckCharText = CheckCharText;
 			this.ApplyTilde = ApplyTilde;
 
 			System.IO.MemoryStream ms = new System.IO.MemoryStream();

@@ -445,7 +445,7 @@ namespace EvneDor {
         }
         
         private System.Text.StringBuilder GroupSpaces(System.Text.StringBuilder text) {
-            if ((this.groupSize == 0)) {
+            if ((this.charGrouping == 0)) {
                 return text;
             }
             System.Text.StringBuilder grouped = new System.Text.StringBuilder();
@@ -456,7 +456,7 @@ namespace EvneDor {
                             && (character < 128))) {
                     grouped.Append(text[position]);
                     count = (count + 1);
-                    if (((count % this.groupSize) == 0)) {
+                    if (((count % this.charGrouping) == 0)) {
                         grouped.Append(Convert.ToChar(32));
                     }
                 }

@@ -43,13 +43,13 @@ namespace EvneDor
 		private int symbolMode;
 		private string InputData;
 		private bool AddChecksum;
-		private bool extendText;
+		private bool checkCharText;
 		private float guardHeightRatio;
 		private float extraBarRatio;
 		private float postnetSpacing;
 		private float gapWidthRatio;
 		private float topMargin;
-		private bool ShowText2;
+		private bool showText;
 		private Color TextColor;
 		private Color barColor;
 		private Color backColor;
@@ -71,7 +71,7 @@ namespace EvneDor
 		private bool EnableFunctionCodes;
 		private int Resolution;
 		private string lastError;
-		private int bearerBarHoriz;
+		private int imageFormatIndex;
 		private int bearerBarVert;
 		private bool autoResolution;
 		private int scaleMode;
@@ -99,7 +99,7 @@ namespace EvneDor
 		private BarLayout cursor;
 		private BarcodeEncoder2 encoderHelper;
 		private bool drawBars;
-		private int groupSize;
+		private int charGrouping;
 		private float SideBorderWidth;
 		private float BorderThickness;
 		private float AddOnSpacingFactor;
@@ -2324,13 +2324,13 @@ namespace EvneDor
 			this.symbolMode = 2;
 			this.InputData = StringDecoder.Decode("khinolmb");
 			this.AddChecksum = true;
-			this.extendText = false;
+			this.checkCharText = false;
 			this.guardHeightRatio = 0.3226f;
 			this.extraBarRatio = 0.127f;
 			this.postnetSpacing = 0.066f;
 			this.gapWidthRatio = 0.2f;
 			this.topMargin = 0.2f;
-			this.ShowText2 = true;
+			this.showText = true;
 			this.TextColor = System.Drawing.Color.Black;
 			this.barColor = System.Drawing.Color.Black;
 			this.backColor = System.Drawing.Color.White;
@@ -2352,7 +2352,7 @@ namespace EvneDor
 			this.EnableFunctionCodes = false;
 			this.Resolution = 96;
 			this.lastError = StringDecoder.Decode("");
-			this.bearerBarHoriz = 5;
+			this.imageFormatIndex = 5;
 			this.bearerBarVert = 5;
 			this.autoResolution = true;
 			this.scaleMode = 1;
@@ -2380,7 +2380,7 @@ namespace EvneDor
 			this.cursor = default(BarLayout);
 			this.encoderHelper = default(MidaDexLinear.BarcodeEncoder2);
 			this.drawBars = true;
-			this.groupSize = 0;
+			this.charGrouping = 0;
 			this.SideBorderWidth = 0f;
 			this.BorderThickness = 0f;
 			this.AddOnSpacingFactor = 0f;
