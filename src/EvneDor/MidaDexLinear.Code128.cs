@@ -11,7 +11,7 @@ using System.Text;
 namespace EvneDor {
 public partial class MidaDexLinear : System.Web.Services.WebService
 {
-    private struct BarcodeEncoder2
+    private struct ErrorState
     {
         private string text;
         private int index;

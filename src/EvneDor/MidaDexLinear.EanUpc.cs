@@ -10,7 +10,7 @@ namespace EvneDor
   {
     private void DrawLabel(Graphics @as)
     {
-      string text1 = this.DisplayText2;
+      string text1 = this.labelText;
       float hy = this.BorderThickness * this.ModuleWidth;
       float hd = 0F;
       float he = 0F;
@@ -560,7 +560,7 @@ namespace EvneDor
       float ha = 0F;
       if ((((this.BarcodeType == 6) || (this.BarcodeType == 12)) || ((this.BarcodeType == 11) || (this.BarcodeType == 10))))
       {
-        if (this.ShowTopText)
+        if (this.showLabel)
         {
           hd = (this.TopMargin + this.ModuleWidth) + this.textGap + this.textFont.GetHeight();
         }
@@ -605,7 +605,7 @@ namespace EvneDor
           this.HasFiveDigitAddOn = false;
           this.HasTwoDigitAddOn = false;
           this.AddOnCode = StringDecoder.Decode("");
-          this.encoderHelper.SetText(StringDecoder.Decode(""));
+          this.errorState.SetText(StringDecoder.Decode(""));
           return;
         }
       }
@@ -620,7 +620,7 @@ namespace EvneDor
           this.HasFiveDigitAddOn = false;
           this.HasTwoDigitAddOn = false;
           this.AddOnCode = StringDecoder.Decode("");
-          this.encoderHelper.SetText(StringDecoder.Decode(""));
+          this.errorState.SetText(StringDecoder.Decode(""));
         }
         else if ((this.InputData.Length == 11))
         {
@@ -661,7 +661,7 @@ namespace EvneDor
           this.HasTwoDigitAddOn = false;
           this.HasFiveDigitAddOn = false;
           this.AddOnCode = StringDecoder.Decode("");
-          this.encoderHelper.SetText(StringDecoder.Decode(""));
+          this.errorState.SetText(StringDecoder.Decode(""));
         }
         else if ((this.InputData.Length == 16))
         {
@@ -744,7 +744,7 @@ namespace EvneDor
           this.HasFiveDigitAddOn = false;
           this.HasTwoDigitAddOn = false;
           this.AddOnCode = StringDecoder.Decode("");
-          this.encoderHelper.SetText(StringDecoder.Decode(""));
+          this.errorState.SetText(StringDecoder.Decode(""));
           return;
         }
       }
@@ -768,7 +768,7 @@ namespace EvneDor
           this.HasFiveDigitAddOn = false;
           this.HasTwoDigitAddOn = false;
           this.AddOnCode = StringDecoder.Decode("");
-          this.encoderHelper.SetText(StringDecoder.Decode(""));
+          this.errorState.SetText(StringDecoder.Decode(""));
           return;
         }
         if ((this.InputData.Length == 11))
@@ -802,7 +802,7 @@ namespace EvneDor
           this.HasTwoDigitAddOn = false;
           this.HasFiveDigitAddOn = false;
           this.AddOnCode = StringDecoder.Decode("");
-          this.encoderHelper.SetText(StringDecoder.Decode(""));
+          this.errorState.SetText(StringDecoder.Decode(""));
           return;
         }
         else if ((this.InputData.Length == 16))
@@ -866,7 +866,7 @@ namespace EvneDor
           this.HasFiveDigitAddOn = false;
           this.HasTwoDigitAddOn = false;
           this.AddOnCode = StringDecoder.Decode("");
-          this.encoderHelper.SetText(StringDecoder.Decode(""));
+          this.errorState.SetText(StringDecoder.Decode(""));
           return;
         }
       }
@@ -881,7 +881,7 @@ namespace EvneDor
           this.HasFiveDigitAddOn = false;
           this.HasTwoDigitAddOn = false;
           this.AddOnCode = StringDecoder.Decode("");
-          this.encoderHelper.SetText(StringDecoder.Decode(""));
+          this.errorState.SetText(StringDecoder.Decode(""));
         }
         else if ((this.InputData.Length == 12))
         {
@@ -926,7 +926,7 @@ namespace EvneDor
           this.DisplayText = null;
           this.AddOnCode = StringDecoder.Decode("");
           this.HasTwoDigitAddOn = false;
-          this.encoderHelper.SetText(StringDecoder.Decode(""));
+          this.errorState.SetText(StringDecoder.Decode(""));
         }
         else if ((this.InputData.Length == 17))
         {
@@ -1020,7 +1020,7 @@ namespace EvneDor
           this.HasFiveDigitAddOn = false;
           this.HasTwoDigitAddOn = false;
           this.AddOnCode = StringDecoder.Decode("");
-          this.encoderHelper.SetText(StringDecoder.Decode(""));
+          this.errorState.SetText(StringDecoder.Decode(""));
           return;
         }
       }
@@ -1035,7 +1035,7 @@ namespace EvneDor
           this.AddOnCode = StringDecoder.Decode("");
           this.HasFiveDigitAddOn = false;
           this.HasTwoDigitAddOn = false;
-          this.encoderHelper.SetText(StringDecoder.Decode(""));
+          this.errorState.SetText(StringDecoder.Decode(""));
         }
         else if ((this.InputData.Length == 7))
         {

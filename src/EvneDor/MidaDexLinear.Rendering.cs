@@ -13,7 +13,7 @@ namespace EvneDor
         public byte[] Code128(string Barcode, string Code128Set, bool ShowText, bool ApplyTilde, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.EncodingMode = Convert.ToChar(Code128Set);
             this.BarcodeType = 13;
             this.ShowText = ShowText;
@@ -133,7 +133,7 @@ namespace EvneDor
         public byte[] Code39(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.ShowText = ShowText;
             this.BarcodeType = 0;
@@ -150,7 +150,7 @@ namespace EvneDor
         public byte[] Code39Ext(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 1;
             this.ShowText = ShowText;
@@ -167,7 +167,7 @@ namespace EvneDor
         public byte[] I2of5(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 2;
             this.ShowText = ShowText;
@@ -184,7 +184,7 @@ namespace EvneDor
         public byte[] Code11(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 3;
             this.ShowText = ShowText;
@@ -201,7 +201,7 @@ namespace EvneDor
         public byte[] Codabar(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 4;
             this.ShowText = ShowText;
@@ -218,7 +218,7 @@ namespace EvneDor
         public byte[] MSI(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 5;
             this.ShowText = ShowText;
@@ -235,7 +235,7 @@ namespace EvneDor
         public byte[] UPCa(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.BarcodeType = 6;
             this.ShowText = ShowText;
             this.DotsPerInch = Resolution;
@@ -251,7 +251,7 @@ namespace EvneDor
         public byte[] Ind25(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.BarcodeType = 7;
             this.ShowText = ShowText;
             this.DotsPerInch = Resolution;
@@ -267,7 +267,7 @@ namespace EvneDor
         public byte[] Mat25(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 8;
             this.ShowText = ShowText;
@@ -284,7 +284,7 @@ namespace EvneDor
         public byte[] Code93(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string Narrow2Wide, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.NarrowWide = Narrow2Wide;
             this.BarcodeType = 9;
             this.ShowText = ShowText;
@@ -301,7 +301,7 @@ namespace EvneDor
         public byte[] Ean13(string Barcode, bool ShowText, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.BarcodeType = 10;
             this.ShowText = ShowText;
             this.DotsPerInch = Resolution;
@@ -316,7 +316,7 @@ namespace EvneDor
         public byte[] Ean8(string Barcode, bool ShowText, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.BarcodeType = 11;
             this.ShowText = ShowText;
             this.DotsPerInch = Resolution;
@@ -331,8 +331,8 @@ namespace EvneDor
         public byte[] UPCe(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, char UPCESystem, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
-            this.CheckDigitMode = UPCESystem.ToString();
+            this.BarHeightInches = BarHeight;
+            this.NumberSystem = UPCESystem.ToString();
             this.BarcodeType = 12;
             this.ShowText = ShowText;
             this.DotsPerInch = Resolution;
@@ -379,7 +379,7 @@ namespace EvneDor
         public byte[] Telepen(string Barcode, bool ShowText, bool CheckChar, bool CheckCharText, string ImageFormat, int Resolution, int Rotate, string BarHeight, string XDimensionMils)
         {
             this.BarWidthMils = XDimensionMils;
-            this.BarHeight2 = BarHeight;
+            this.BarHeightInches = BarHeight;
             this.BarcodeType = 17;
             this.ShowText = ShowText;
             this.Barcode = Barcode;
@@ -401,8 +401,8 @@ namespace EvneDor
             this.DisplayText = new StringBuilder();
             this.cursor = default(BarLayout);
             this.cursor.Reset();
-            this.encoderHelper = default(BarcodeEncoder2);
-            this.encoderHelper.Reset();
+            this.errorState = default(ErrorState);
+            this.errorState.Reset();
             float fontSize = 10f;
             this.textFont = new Font(StringDecoder.Decode(""), fontSize, GraphicsUnit.Point);
             this.BuildPatterns();
@@ -417,7 +417,7 @@ namespace EvneDor
                 StringFormat format = StringFormat.GenericTypographic;
                 format.Alignment = StringAlignment.Center;
                 format.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
-                blankGraphics.DrawString(this.encoderHelper.GetText(), this.textFont, new SolidBrush(Color.Black), new RectangleF(0, 0, 195, 48), format);
+                blankGraphics.DrawString(this.errorState.GetText(), this.textFont, new SolidBrush(Color.Black), new RectangleF(0, 0, 195, 48), format);
                 blankGraphics.Dispose();
                 blankGraphics = null;
                 return blank;
@@ -459,7 +459,7 @@ namespace EvneDor
                 }
                 double textLeft;
                 float textHeight;
-                if (this.ShowTopText)
+                if (this.showLabel)
                 {
                     textLeft = width - 2 * this.LeftMargin;
                     textHeight = this.textFont.GetHeight();
@@ -467,20 +467,20 @@ namespace EvneDor
                     {
                         textHeight = 0;
                     }
-                    if (width < graphics.MeasureString(this.DisplayText2, this.checkTextFont).Width)
+                    if (width < graphics.MeasureString(this.labelText, this.labelFont).Width)
                     {
-                        width = graphics.MeasureString(this.DisplayText2, this.checkTextFont).Width;
+                        width = graphics.MeasureString(this.labelText, this.labelFont).Width;
                         this.LeftMargin = Convert.ToInt64((width - textLeft) / 2);
                     }
-                    if (height < (this.checkTextFont.GetHeight() + this.TopMargin + this.BarHeight + this.textGap + textHeight))
+                    if (height < (this.labelFont.GetHeight() + this.TopMargin + this.BarHeight + this.textGap + textHeight))
                     {
                         if ((this.BarcodeType == 15) || (this.BarcodeType == 16))
                         {
-                            height = this.checkTextFont.GetHeight() + this.TopMargin + this.LongBarHeight + this.textGap + textHeight;
+                            height = this.labelFont.GetHeight() + this.TopMargin + this.LongBarHeight + this.textGap + textHeight;
                         }
                         else
                         {
-                            height = this.checkTextFont.GetHeight() + this.TopMargin + this.BarHeight + this.textGap + textHeight;
+                            height = this.labelFont.GetHeight() + this.TopMargin + this.BarHeight + this.textGap + textHeight;
                         }
                     }
                 }
@@ -521,9 +521,9 @@ namespace EvneDor
                 {
                     this.DrawCaption(graphics, this.DisplayText.ToString(), GraphicsUnit.Pixel);
                 }
-                if (this.ShowTopText)
+                if (this.showLabel)
                 {
-                    this.checkTextFont = new Font(StringDecoder.Decode("\u001B(3;6"), fontSize, GraphicsUnit.Point);
+                    this.labelFont = new Font(StringDecoder.Decode("\u001B(3;6"), fontSize, GraphicsUnit.Point);
                     this.DrawLabel(graphics);
                 }
                 switch (this.rotate)
@@ -550,7 +550,7 @@ namespace EvneDor
                 }
                 catch (Exception ex)
                 {
-                    this.encoderHelper.SetText(ex.ToString());
+                    this.errorState.SetText(ex.ToString());
                     this.textFont = null;
                     result = null;
                 }
@@ -596,8 +596,8 @@ namespace EvneDor
                     break;
 
                 case 4:
-                    this.LeadingDigits = this.checkSeedOne.ToString();
-                    this.TrailingDigits = this.checkSeedTwo.ToString();
+                    this.LeadingDigits = this.codabarStart.ToString();
+                    this.TrailingDigits = this.codabarStop.ToString();
                     break;
 
                 case 5:
@@ -858,22 +858,22 @@ namespace EvneDor
             {
                 this.ModuleWidth = 1;
             }
-            this.narrowSpaceWidth = (int) (this.ModuleWidth * this.narrowWide);
+            this.wideElementWidth = (int) (this.ModuleWidth * this.narrowWide);
             this.TopMargin = (int) (this.topMargin * scale);
             if (this.TopMargin < 1)
             {
                 this.TopMargin = 1;
             }
             this.TopMargin = this.TopMargin + this.BorderThickness * this.ModuleWidth;
-            if ((this.gapWidthRatio < 10 * this.barWidthInches) && (this.SideBorderWidth > 0))
+            if ((this.leftMargin < 10 * this.barWidthInches) && (this.SideBorderWidth > 0))
             {
-                this.gapWidthRatio = 10 * this.barWidthInches + this.SideBorderWidth * this.barWidthInches;
+                this.leftMargin = 10 * this.barWidthInches + this.SideBorderWidth * this.barWidthInches;
             }
             else
             {
-                this.gapWidthRatio = this.gapWidthRatio + this.SideBorderWidth * this.barWidthInches;
+                this.leftMargin = this.leftMargin + this.SideBorderWidth * this.barWidthInches;
             }
-            this.LeftMargin = (int) (this.gapWidthRatio * scale);
+            this.LeftMargin = (int) (this.leftMargin * scale);
             if (this.LeftMargin % 2 != 0)
             {
                 this.LeftMargin++;
@@ -882,12 +882,12 @@ namespace EvneDor
             {
                 this.LeftMargin = 1;
             }
-            this.LongBarHeight = (int) (this.guardHeightRatio * scale);
+            this.LongBarHeight = (int) (this.postnetTall * scale);
             if (this.LongBarHeight < 1)
             {
                 this.LongBarHeight = 1;
             }
-            this.extraBarHeight = (int) (this.extraBarRatio * scale);
+            this.extraBarHeight = (int) (this.postnetShort * scale);
             if (this.extraBarHeight < 1)
             {
                 this.extraBarHeight = 1;

@@ -25,11 +25,11 @@ namespace EvneDor
 			base.Dispose(disposing);
 		}
 
-		private BarcodeEncoder2 Encoder
+		private ErrorState Error
 		{
 			get
 			{
-				return encoderHelper;
+				return errorState;
 			}
 		}
 
@@ -123,12 +123,12 @@ namespace EvneDor
 				{
 					SideBorderWidth = 0f;
 				}
-				if (gapWidthRatio < 10f * barWidthInches && SideBorderWidth > 0f)
+				if (leftMargin < 10f * barWidthInches && SideBorderWidth > 0f)
 				{
-					gapWidthRatio = 10f * barWidthInches + SideBorderWidth * barWidthInches;
+					leftMargin = 10f * barWidthInches + SideBorderWidth * barWidthInches;
 					return;
 				}
-				gapWidthRatio += SideBorderWidth * barWidthInches;
+				leftMargin += SideBorderWidth * barWidthInches;
 			}
 		}
 
@@ -201,11 +201,11 @@ namespace EvneDor
 			}
 		}
 
-		private bool IsValid
+		private bool ShowLabel
 		{
 			get
 			{
-				return ShowTopText;
+				return showLabel;
 			}
 		}
 
@@ -231,14 +231,14 @@ namespace EvneDor
 			get
 			{
 				CultureInfo culture = new CultureInfo(StringDecoder.Decode("?4w\u000F\t"));
-				string text = guardHeightRatio.ToString(StringDecoder.Decode(""), culture);
+				string text = postnetTall.ToString(StringDecoder.Decode(""), culture);
 				return text;
 			}
 			set
 			{
 				CultureInfo culture = new CultureInfo(StringDecoder.Decode("?4w\u000F\t"));
 				double number = Convert.ToDouble(value, culture);
-				guardHeightRatio = (float)number;
+				postnetTall = (float)number;
 			}
 		}
 
@@ -247,14 +247,14 @@ namespace EvneDor
 			get
 			{
 				CultureInfo culture = new CultureInfo(StringDecoder.Decode("?4w\u000F\t"));
-				string text = extraBarRatio.ToString(StringDecoder.Decode(""), culture);
+				string text = postnetShort.ToString(StringDecoder.Decode(""), culture);
 				return text;
 			}
 			set
 			{
 				CultureInfo culture = new CultureInfo(StringDecoder.Decode("?4w\u000F\t"));
 				double number = Convert.ToDouble(value, culture);
-				extraBarRatio = (float)number;
+				postnetShort = (float)number;
 			}
 		}
 
@@ -274,23 +274,23 @@ namespace EvneDor
 			}
 		}
 
-		private string LeftMargin2
+		private string LeftMarginInches
 		{
 			get
 			{
 				CultureInfo culture = new CultureInfo(StringDecoder.Decode("?4w\u000F\t"));
-				string text = gapWidthRatio.ToString(StringDecoder.Decode(""), culture);
+				string text = leftMargin.ToString(StringDecoder.Decode(""), culture);
 				return text;
 			}
 			set
 			{
 				CultureInfo culture = new CultureInfo(StringDecoder.Decode("?4w\u000F\t"));
 				double number = Convert.ToDouble(value, culture);
-				gapWidthRatio = (float)number;
+				leftMargin = (float)number;
 			}
 		}
 
-		private string TopMargin2
+		private string TopMarginInches
 		{
 			get
 			{
@@ -322,7 +322,7 @@ namespace EvneDor
 			}
 		}
 
-		private string BarHeight2
+		private string BarHeightInches
 		{
 			get
 			{
@@ -435,16 +435,16 @@ namespace EvneDor
 			}
 		}
 
-		private string CheckDigitMode
+		private string NumberSystem
 		{
 			get
 			{
 				string mode = StringDecoder.Decode("");
-				if (checkDigitMode == StringDecoder.Decode("j"))
+				if (numberSystem == StringDecoder.Decode("j"))
 				{
 					mode = StringDecoder.Decode("j");
 				}
-				if (checkDigitMode == StringDecoder.Decode("k"))
+				if (numberSystem == StringDecoder.Decode("k"))
 				{
 					mode = StringDecoder.Decode("k");
 				}
@@ -454,15 +454,15 @@ namespace EvneDor
 			{
 				if (value.Equals(StringDecoder.Decode("j")))
 				{
-					checkDigitMode = StringDecoder.Decode("j");
+					numberSystem = StringDecoder.Decode("j");
 					return;
 				}
 				if (value.Equals(StringDecoder.Decode("k")))
 				{
-					checkDigitMode = StringDecoder.Decode("k");
+					numberSystem = StringDecoder.Decode("k");
 					return;
 				}
-				checkDigitMode = StringDecoder.Decode("j");
+				numberSystem = StringDecoder.Decode("j");
 			}
 		}
 
@@ -487,19 +487,19 @@ namespace EvneDor
 			get
 			{
 				string text = StringDecoder.Decode("");
-				if (checkSeedOne == 'B')
+				if (codabarStart == 'B')
 				{
 					text = StringDecoder.Decode("\u0018");
 				}
-				if (checkSeedOne == 'A')
+				if (codabarStart == 'A')
 				{
 					text = StringDecoder.Decode("\u001B");
 				}
-				if (checkSeedOne == 'C')
+				if (codabarStart == 'C')
 				{
 					text = StringDecoder.Decode("\u0019");
 				}
-				if (checkSeedOne == 'D')
+				if (codabarStart == 'D')
 				{
 					text = StringDecoder.Decode("\u001E");
 				}
@@ -509,25 +509,25 @@ namespace EvneDor
 			{
 				if (value.Equals(StringDecoder.Decode("\u0018")))
 				{
-					checkSeedOne = 'B';
+					codabarStart = 'B';
 					return;
 				}
 				if (value.Equals(StringDecoder.Decode("\u001B")))
 				{
-					checkSeedOne = 'A';
+					codabarStart = 'A';
 					return;
 				}
 				if (value.Equals(StringDecoder.Decode("\u0019")))
 				{
-					checkSeedOne = 'C';
+					codabarStart = 'C';
 					return;
 				}
 				if (value.Equals(StringDecoder.Decode("\u001E")))
 				{
-					checkSeedOne = 'D';
+					codabarStart = 'D';
 					return;
 				}
-				checkSeedOne = 'B';
+				codabarStart = 'B';
 			}
 		}
 
@@ -536,19 +536,19 @@ namespace EvneDor
 			get
 			{
 				string text = StringDecoder.Decode("");
-				if (checkSeedTwo == 'B')
+				if (codabarStop == 'B')
 				{
 					text = StringDecoder.Decode("\u0018");
 				}
-				if (checkSeedTwo == 'A')
+				if (codabarStop == 'A')
 				{
 					text = StringDecoder.Decode("\u001B");
 				}
-				if (checkSeedTwo == 'C')
+				if (codabarStop == 'C')
 				{
 					text = StringDecoder.Decode("\u0019");
 				}
-				if (checkSeedTwo == 'D')
+				if (codabarStop == 'D')
 				{
 					text = StringDecoder.Decode("\u001E");
 				}
@@ -558,25 +558,25 @@ namespace EvneDor
 			{
 				if (value.Equals(StringDecoder.Decode("\u0018")))
 				{
-					checkSeedTwo = 'B';
+					codabarStop = 'B';
 					return;
 				}
 				if (value.Equals(StringDecoder.Decode("\u001B")))
 				{
-					checkSeedTwo = 'A';
+					codabarStop = 'A';
 					return;
 				}
 				if (value.Equals(StringDecoder.Decode("\u0019")))
 				{
-					checkSeedTwo = 'C';
+					codabarStop = 'C';
 					return;
 				}
 				if (value.Equals(StringDecoder.Decode("\u001E")))
 				{
-					checkSeedTwo = 'D';
+					codabarStop = 'D';
 					return;
 				}
-				checkSeedTwo = 'B';
+				codabarStop = 'B';
 			}
 		}
 
@@ -807,11 +807,11 @@ namespace EvneDor
 			barColor = System.Drawing.Color.FromName(BarcodeColor);
 			EncodingMode = Convert.ToChar(Code128Set);
 			topMargin = TopMargin;
-			gapWidthRatio = LeftMargin;
+			leftMargin = LeftMargin;
 			narrowWide = NarrowWide;
 			this.TextMargin = TextMargin;
-			guardHeightRatio = PostnetTall;
-			extraBarRatio = PostnetShort;
+			postnetTall = PostnetTall;
+			postnetShort = PostnetShort;
 			this.PostnetSpacing = PostnetSpacing;
 			this.ShowText = ShowText;
 			BarWidthMils = XDimMils;	
@@ -823,7 +823,7 @@ namespace EvneDor
 			{
 				Resolution = DPI;
 			}
-			BarHeight2 = BarHeight;
+			BarHeightInches = BarHeight;
 			rotate = Rotate;
 			string codetype =	CodeType.ToUpper();
 			
@@ -941,11 +941,11 @@ namespace EvneDor
 						}
 					}
 			topMargin = TopMargin;
-			gapWidthRatio = LeftMargin;
+			leftMargin = LeftMargin;
 			narrowWide = NarrowWide;
 			this.TextMargin = TextMargin;
-			guardHeightRatio = PostnetTall;
-			extraBarRatio = PostnetShort;
+			postnetTall = PostnetTall;
+			postnetShort = PostnetShort;
 			this.PostnetSpacing = PostnetSpacing;
 			this.ShowText = ShowText;
 			this.DotsPerInch = Resolution;

@@ -65,24 +65,24 @@ namespace EvneDor {
             string[][] table;
             string parity = String.Empty;
             int index = 0;
-            string savedMode = this.CheckDigitMode;
-            if (string.Equals(this.CheckDigitMode.ToUpper(), "EAN-13")) {
+            string savedMode = this.NumberSystem;
+            if (string.Equals(this.NumberSystem.ToUpper(), "EAN-13")) {
                 if (string.Equals(this.InputData.Substring(0, 1), StringDecoder.Decode("j"))) {
-                    this.checkDigitMode = StringDecoder.Decode("j");
+                    this.numberSystem = StringDecoder.Decode("j");
                 }
                 else {
                     if (string.Equals(this.InputData.Substring(0, 1), StringDecoder.Decode("k"))) {
-                        this.checkDigitMode = StringDecoder.Decode("k");
+                        this.numberSystem = StringDecoder.Decode("k");
                     }
                 }
             }
-            if (string.Equals(this.checkDigitMode, StringDecoder.Decode("k"))) {
+            if (string.Equals(this.numberSystem, StringDecoder.Decode("k"))) {
                 parityTable = this.secondaryParityPatterns;
             }
             else {
                 parityTable = this.primaryParityPatterns;
             }
-            this.CheckDigitMode = savedMode;
+            this.NumberSystem = savedMode;
             index = Convert.ToInt32(this.EncodedData.ToString().Substring((this.EncodedData.Length - 1), 1));
             parity = parityTable[index];
             float textWidth = this.MeasureTextWidth(graphics, this.textFont, this.EncodedData.ToString().Substring(0, 1));
@@ -405,7 +405,7 @@ namespace EvneDor {
                     width = this.ModuleWidth;
                 }
                 if (string.Equals(widths.Substring(position, 1), StringDecoder.Decode("-"))) {
-                    width = this.narrowSpaceWidth;
+                    width = this.wideElementWidth;
                 }
                 if (string.Equals(widths.Substring(position, 1), StringDecoder.Decode("k"))) {
                     width = this.ModuleWidth;
@@ -795,8 +795,8 @@ namespace EvneDor {
             }
             if (this.AddChecksum) {
                 int sum = 0;
-                sum = (sum + this.IndexOfSymbol(this.mod16Symbols, this.checkSeedOne.ToString()));
-                sum = (sum + this.IndexOfSymbol(this.mod16Symbols, this.checkSeedTwo.ToString()));
+                sum = (sum + this.IndexOfSymbol(this.mod16Symbols, this.codabarStart.ToString()));
+                sum = (sum + this.IndexOfSymbol(this.mod16Symbols, this.codabarStop.ToString()));
                 for (int position = 0; (position <= (this.EncodedData.Length - 1)); position = (position + 1)) {
                     sum = (sum + this.IndexOfSymbol(this.mod16Symbols, this.EncodedData.Substring(position, 1)));
                 }
