@@ -8,7 +8,7 @@ namespace EvneDor
 
   public partial class MidaDexLinear : WebService
   {
-    private void DrawLabel(Graphics @as)
+    private void DrawLabel(Graphics graphics)
     {
       string text1 = this.labelText;
       float hy = this.BorderThickness * this.ModuleWidth;
@@ -38,21 +38,21 @@ namespace EvneDor
       SolidBrush brush1 = new SolidBrush(Color.White);
       float fz = this.LeftMargin;
       float fy = 0F;
-      SizeF @as2 = @as.MeasureString(text1, font1);
-      fy = @as2.Width;
+      SizeF labelSize = graphics.MeasureString(text1, font1);
+      fy = labelSize.Width;
       if (this.showText && (this.BarcodeType == 6))
       {
-        fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (@as.MeasureString(this.DisplayText.ToString().Substring(0, 1), this.textFont).Width / 2F);
+        fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (graphics.MeasureString(this.DisplayText.ToString().Substring(0, 1), this.textFont).Width / 2F);
       }
       else if (this.showText && (this.BarcodeType == 12))
       {
         if ((!this.HasTwoDigitAddOn && !this.HasFiveDigitAddOn))
         {
-          fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (@as.MeasureString(this.DisplayText.ToString().Substring(0, 1), this.textFont).Width / 2F);
+          fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (graphics.MeasureString(this.DisplayText.ToString().Substring(0, 1), this.textFont).Width / 2F);
         }
         else
         {
-          fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (@as.MeasureString(this.DisplayText.ToString().Substring(0, 1), this.textFont).Width / 2F);
+          fz = (((this.CurrentX - this.LeftMargin) / 2F) + this.LeftMargin - (fy / 2F)) + (graphics.MeasureString(this.DisplayText.ToString().Substring(0, 1), this.textFont).Width / 2F);
         }
       }
       else
@@ -64,22 +64,22 @@ namespace EvneDor
         fz = (fz / this.Resolution) * 72F;
         he = (he / this.Resolution) * 72F;
         fy = (fy / this.Resolution) * 72F;
-        ia = (@as2.Height / this.Resolution) * 72F;
-        @as.PageUnit = GraphicsUnit.Point;
+        ia = (labelSize.Height / this.Resolution) * 72F;
+        graphics.PageUnit = GraphicsUnit.Point;
       }
       else
       {
-        @as.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
+        graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
       }
       RectangleF rectangle1 = new RectangleF(fz, he, fy, ia);
       Pen pen1 = new Pen(Color.Black);
-      @as.FillRectangle(brush1, fz, he, fy, ia);
+      graphics.FillRectangle(brush1, fz, he, fy, ia);
       StringFormat format1 = new StringFormat();
       format1.Alignment = StringAlignment.Center;
       format1.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
       brush1.Color = Color.Black;
-      @as.DrawString(text1, font1, brush1, rectangle1, format1);
-      @as.PageUnit = GraphicsUnit.Pixel;
+      graphics.DrawString(text1, font1, brush1, rectangle1, format1);
+      graphics.PageUnit = GraphicsUnit.Pixel;
       font1.Dispose();
       brush1.Dispose();
       pen1.Dispose();
@@ -235,7 +235,7 @@ namespace EvneDor
       else
         this.CheckCharacter = StringDecoder.Decode("");
     }
-    private void DrawCode39Extended(Graphics @as)
+    private void DrawCode39Extended(Graphics graphics)
     {
       string text1 = StringDecoder.Decode("8-8-8-8-8");
       string text2 = StringDecoder.Decode("");
@@ -244,17 +244,17 @@ namespace EvneDor
         int i2 = 0;
         i2 = this.IndexOfSymbol(this.Code39Table, this.EncodedData.ToString().Substring(iy, 1));
         text2 = this.Code39Table[i2][1];
-        this.DrawPattern(@as, text1, text2, false);
+        this.DrawPattern(graphics, text1, text2, false);
         this.CurrentX += this.ModuleWidth;
       }
     }
-    private void DrawText(Graphics @as, string by)
+    private void DrawText(Graphics graphics, string text)
     {
       Brush brush1 = new SolidBrush(this.TextColor);
-      @as.MeasureString(by, this.textFont);
+      graphics.MeasureString(text, this.textFont);
       float hy = 0F;
       float hd = 0F;
-      @as.DrawString(by, this.textFont, brush1, hy, hd);
+      graphics.DrawString(text, this.textFont, brush1, hy, hd);
       brush1.Dispose();
     }
     private void ComputeModulo10Check()
@@ -289,7 +289,7 @@ namespace EvneDor
         this.CheckCharacter = StringDecoder.Decode("");
       }
     }
-    private void DrawPlanet(Graphics @as)
+    private void DrawPlanet(Graphics graphics)
     {
       int i2 = 0;
       string[][] text1 = this.planetPatterns;
@@ -309,10 +309,10 @@ namespace EvneDor
           i2 = this.IndexOfSymbol(text1, this.EncodedData.Substring(iy, 1));
           text2 = text1[i2][1];
         }
-        this.DrawGuardBars(@as, text2, true);
+        this.DrawGuardBars(graphics, text2, true);
       }
     }
-    private void DrawPostnet(Graphics @as)
+    private void DrawPostnet(Graphics graphics)
     {
       int i2 = 0;
       string[][] text1 = this.postnetPatterns;
@@ -328,10 +328,10 @@ namespace EvneDor
           i2 = this.IndexOfSymbol(text1, this.EncodedData.Substring(iy, 1));
           text2 = text1[i2][1];
         }
-        this.DrawGuardBars(@as, text2, false);
+        this.DrawGuardBars(graphics, text2, false);
       }
     }
-    private void LayoutCaption(Graphics @as, Font by, string @do)
+    private void LayoutCaption(Graphics graphics, Font font, string text)
     {
       if (this.BarcodeType == 6)
       {
@@ -339,7 +339,7 @@ namespace EvneDor
         float he = 0F;
         float hf = 0F;
         this.cursor.Left(this.LeftMargin);
-        hf = this.MeasureTextWidth(@as, by, @do.ToString().Substring(0, 1));
+        hf = this.MeasureTextWidth(graphics, font, text.Substring(0, 1));
         hd = ((this.LeftMargin + hf) + (3F * this.ModuleWidth));
         if (this.AddOnSpacingFactor > 0F)
         {
@@ -389,7 +389,7 @@ namespace EvneDor
               he += 23F * this.ModuleWidth * this.AddOnSpacingFactor;
             }
           }
-          hf = this.MeasureTextWidth(@as, by, this.AddOnCode);
+          hf = this.MeasureTextWidth(graphics, font, this.AddOnCode);
           this.cursor.Padding((((he - hd) - hf) / 2F) + hd);
         }
       }
@@ -399,7 +399,7 @@ namespace EvneDor
         float hf = 0F;
         float hg = 0F;
         this.cursor.Left(this.LeftMargin);
-        hg = this.MeasureTextWidth(@as, by, @do.ToString().Substring(0, 1));
+        hg = this.MeasureTextWidth(graphics, font, text.Substring(0, 1));
         he = ((this.LeftMargin + hg) + (4F * this.ModuleWidth));
         if (this.AddOnSpacingFactor > 0F)
         {
@@ -437,7 +437,7 @@ namespace EvneDor
               hf += 23F * this.ModuleWidth * this.AddOnSpacingFactor;
             }
           }
-          hg = this.MeasureTextWidth(@as, by, this.AddOnCode);
+          hg = this.MeasureTextWidth(graphics, font, this.AddOnCode);
           this.cursor.Padding((((hf - he) - hg) / 2F) + he);
         }
       }
@@ -485,7 +485,7 @@ namespace EvneDor
               hg += 23F * this.ModuleWidth * this.AddOnSpacingFactor;
             }
           }
-          hh = this.MeasureTextWidth(@as, by, this.AddOnCode);
+          hh = this.MeasureTextWidth(graphics, font, this.AddOnCode);
           this.cursor.Padding((((hg - hf) - hh) / 2F) + hf);
         }
       }
@@ -495,7 +495,7 @@ namespace EvneDor
         float hh = 0F;
         float hi = 0F;
         this.cursor.Left(this.LeftMargin);
-        hi = this.MeasureTextWidth(@as, by, @do.ToString().Substring(0, 1));
+        hi = this.MeasureTextWidth(graphics, font, text.Substring(0, 1));
         hg = ((this.LeftMargin + hi) + (4F * this.ModuleWidth));
         this.cursor.Top(hg);
         hg += 42F * this.ModuleWidth;
@@ -516,26 +516,26 @@ namespace EvneDor
           {
             hh = hg + (47F * this.ModuleWidth);
           }
-          hi = this.MeasureTextWidth(@as, by, this.AddOnCode);
+          hi = this.MeasureTextWidth(graphics, font, this.AddOnCode);
           this.cursor.Padding((((hh - hg) - hi) / 2F) + hg);
         }
       }
     }
-    private string CalculateCheckDigit(string @as)
+    private string CalculateCheckDigit(string digits)
     {
       bool flag1 = true;
       int i2 = 0;
       int i3 = 0;
       int i4 = 0;
-      for (int iy = @as.Length - 1; iy >= 0; iy += -1)
+      for (int iy = digits.Length - 1; iy >= 0; iy += -1)
       {
         if (flag1)
         {
-          i2 += int.Parse(StringDecoder.Decode("") + @as[iy]);
+          i2 += int.Parse(StringDecoder.Decode("") + digits[iy]);
         }
         else
         {
-          i3 += int.Parse(StringDecoder.Decode("") + @as[iy]);
+          i3 += int.Parse(StringDecoder.Decode("") + digits[iy]);
         }
         flag1 = !flag1;
       }
@@ -547,7 +547,7 @@ namespace EvneDor
       }
       return i4.ToString();
     }
-    private void DrawBorders(Graphics @as)
+    private void DrawBorders(Graphics graphics)
     {
       SolidBrush brush1 = new SolidBrush(this.BarcodeColor);
       float hy = this.BarHeight;
@@ -569,24 +569,24 @@ namespace EvneDor
           hd = this.textFont.GetHeight();
         }
         if ((this.BarcodeType == 6) || (this.BarcodeType == 12))
-          he = @as.MeasureString(this.EncodedData.Substring(0, 1), this.textFont).Width;
+          he = graphics.MeasureString(this.EncodedData.Substring(0, 1), this.textFont).Width;
       }
       if (this.SideBorderWidth > 0F)
       {
-        @as.FillRectangle(brush1, 0F, this.TopMargin, this.ModuleWidth * this.SideBorderWidth, (hy + hd) - ha);
-        @as.FillRectangle(brush1, ((this.CurrentX + this.LeftMargin) + he) - (this.ModuleWidth * this.SideBorderWidth), this.TopMargin, this.ModuleWidth * this.SideBorderWidth, (hy + hd) - ha);
+        graphics.FillRectangle(brush1, 0F, this.TopMargin, this.ModuleWidth * this.SideBorderWidth, (hy + hd) - ha);
+        graphics.FillRectangle(brush1, ((this.CurrentX + this.LeftMargin) + he) - (this.ModuleWidth * this.SideBorderWidth), this.TopMargin, this.ModuleWidth * this.SideBorderWidth, (hy + hd) - ha);
       }
       if (this.BorderThickness > 0f)
       {
-        @as.FillRectangle(brush1, 0F, this.TopMargin - (this.BorderThickness * this.ModuleWidth), this.CurrentX + this.LeftMargin + he, this.ModuleWidth * this.BorderThickness);
-        @as.FillRectangle(brush1, 0F, (this.TopMargin - ha) + hy + hd, this.CurrentX + this.LeftMargin + he, this.ModuleWidth * this.BorderThickness);
+        graphics.FillRectangle(brush1, 0F, this.TopMargin - (this.BorderThickness * this.ModuleWidth), this.CurrentX + this.LeftMargin + he, this.ModuleWidth * this.BorderThickness);
+        graphics.FillRectangle(brush1, 0F, (this.TopMargin - ha) + hy + hd, this.CurrentX + this.LeftMargin + he, this.ModuleWidth * this.BorderThickness);
       }
       ((Brush) brush1).Dispose();
     }
-    private float MeasureTextWidth(Graphics @as, Font by, string @do)
+    private float MeasureTextWidth(Graphics graphics, Font font, string text)
     {
-      SizeF f1 = @as.MeasureString(@do, by);
-      if (@as.PageUnit == GraphicsUnit.Pixel)
+      SizeF f1 = graphics.MeasureString(text, font);
+      if (graphics.PageUnit == GraphicsUnit.Pixel)
       {
         return (int)f1.Width;
       }
@@ -689,17 +689,17 @@ namespace EvneDor
         this.CheckCharacter = StringDecoder.Decode("");
       }
     }
-    private void DrawUpcABars(Graphics @as)
+    private void DrawUpcABars(Graphics graphics)
     {
       string text1 = StringDecoder.Decode("");
       string text2 = StringDecoder.Decode("");
       string[][] text3;
       int i2 = 0;
-      float hq = this.MeasureTextWidth(@as, this.textFont, this.EncodedData.ToString().Substring(1, 1));
+      float hq = this.MeasureTextWidth(graphics, this.textFont, this.EncodedData.ToString().Substring(1, 1));
       this.CurrentX += hq;
       text1 = StringDecoder.Decode("8-8");
       text2 = StringDecoder.Decode("444");
-      this.DrawPattern(@as, text1, text2, true);
+      this.DrawPattern(graphics, text1, text2, true);
       for (int iy = 0; iy <= (this.EncodedData.Length - 1); iy++)
       {
         if ((iy <= 5))
@@ -714,24 +714,24 @@ namespace EvneDor
         }
         i2 = this.IndexOfSymbol(text3, this.EncodedData.ToString().Substring(iy, 1));
         text2 = text3[i2][1];
-        this.DrawPattern(@as, text1, text2, false);
+        this.DrawPattern(graphics, text1, text2, false);
         if ((iy == 5))
         {
           text1 = StringDecoder.Decode("-8-8-");
           text2 = StringDecoder.Decode("44444");
-          this.DrawPattern(@as, text1, text2, true);
+          this.DrawPattern(graphics, text1, text2, true);
         }
       }
       text1 = StringDecoder.Decode("8-8");
       text2 = StringDecoder.Decode("444");
-      this.DrawPattern(@as, text1, text2, true);
+      this.DrawPattern(graphics, text1, text2, true);
       if (this.HasTwoDigitAddOn)
       {
-        this.DrawTwoDigitAddOn(@as);
+        this.DrawTwoDigitAddOn(graphics);
       }
       else if (this.HasFiveDigitAddOn)
       {
-        this.DrawFiveDigitAddOn(@as);
+        this.DrawFiveDigitAddOn(graphics);
       }
     }
     private void ParseUpcE()
@@ -948,22 +948,22 @@ namespace EvneDor
         }
       }
     }
-    private void DrawEan13(Graphics @as)
+    private void DrawEan13(Graphics graphics)
     {
       string text1 = StringDecoder.Decode("");
       string text2 = StringDecoder.Decode("");
       int i2 = 0;
       string[][] text3 = this.LeftTableB;
-      float hq = this.MeasureTextWidth(@as, this.textFont, this.EncodedData.ToString().Substring(0, 1));
+      float hq = this.MeasureTextWidth(graphics, this.textFont, this.EncodedData.ToString().Substring(0, 1));
       this.CurrentX += hq + this.ModuleWidth;
       text1 = StringDecoder.Decode("8-8");
       text2 = StringDecoder.Decode("444");
-      this.DrawPattern(@as, text1, text2, true);
+      this.DrawPattern(graphics, text1, text2, true);
       string text4 = this.ParityPatterns[Convert.ToInt32(this.EncodedData.ToString().Substring(0, 1))];
       text1 = StringDecoder.Decode("-8-8");
       i2 = this.IndexOfSymbol(this.LeftTableB, this.EncodedData.ToString().Substring(1, 1));
       text2 = this.LeftTableB[i2][1];
-      this.DrawPattern(@as, text1, text2, false);
+      this.DrawPattern(graphics, text1, text2, false);
       for (int iy = 2; iy < 12; iy++)
       {
         if ((iy <= 6))
@@ -982,29 +982,29 @@ namespace EvneDor
         }
         i2 = this.IndexOfSymbol(text3, this.EncodedData.ToString().Substring(iy, 1));
         text2 = text3[i2][1];
-        this.DrawPattern(@as, text1, text2, false);
+        this.DrawPattern(graphics, text1, text2, false);
         if ((iy == 6))
         {
           text1 = StringDecoder.Decode("-8-8-");
           text2 = StringDecoder.Decode("44444");
-          this.DrawPattern(@as, text1, text2, true);
+          this.DrawPattern(graphics, text1, text2, true);
         }
       }
       text3 = this.RightTableB;
       text1 = StringDecoder.Decode("8-8-");
       i2 = this.IndexOfSymbol(text3, this.EncodedData.ToString().Substring(12, 1));
       text2 = text3[i2][1];
-      this.DrawPattern(@as, text1, text2, false);
+      this.DrawPattern(graphics, text1, text2, false);
       text1 = StringDecoder.Decode("8-8");
       text2 = StringDecoder.Decode("444");
-      this.DrawPattern(@as, text1, text2, true);
+      this.DrawPattern(graphics, text1, text2, true);
       if (this.HasTwoDigitAddOn)
       {
-        this.DrawTwoDigitAddOn(@as);
+        this.DrawTwoDigitAddOn(graphics);
       }
       else if (this.HasFiveDigitAddOn)
       {
-        this.DrawFiveDigitAddOn(@as);
+        this.DrawFiveDigitAddOn(graphics);
       }
     }
     private void ParseEan8()
