@@ -72,7 +72,6 @@ namespace EvneDor
         graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
       }
       RectangleF rectangle1 = new RectangleF(fz, he, fy, ia);
-      Pen pen1 = new Pen(Color.Black);
       graphics.FillRectangle(brush1, fz, he, fy, ia);
       StringFormat format1 = new StringFormat();
       format1.Alignment = StringAlignment.Center;
@@ -82,9 +81,7 @@ namespace EvneDor
       graphics.PageUnit = GraphicsUnit.Pixel;
       font1.Dispose();
       brush1.Dispose();
-      pen1.Dispose();
       format1.Dispose();
-      font1 = null;
     }
 
     private void ChooseTelepenMode()
@@ -581,7 +578,7 @@ namespace EvneDor
         graphics.FillRectangle(brush1, 0F, this.TopMargin - (this.BorderThickness * this.ModuleWidth), this.CurrentX + this.LeftMargin + he, this.ModuleWidth * this.BorderThickness);
         graphics.FillRectangle(brush1, 0F, (this.TopMargin - ha) + hy + hd, this.CurrentX + this.LeftMargin + he, this.ModuleWidth * this.BorderThickness);
       }
-      ((Brush) brush1).Dispose();
+      brush1.Dispose();
     }
     private float MeasureTextWidth(Graphics graphics, Font font, string text)
     {
@@ -594,7 +591,6 @@ namespace EvneDor
     }
     private void ParseUpcA()
     {
-      bool flag1 = true;
       for (int iy = 0; iy <= (this.InputData.Length - 1); iy++)
       {
         if (!char.IsNumber(this.InputData, iy))
@@ -609,76 +605,72 @@ namespace EvneDor
           return;
         }
       }
-      flag1 = false;
-      if (!flag1)
+      if (((this.InputData.Length < 11) || (this.InputData.Length > 0x11)))
       {
-        if (((this.InputData.Length < 11) || (this.InputData.Length > 0x11)))
-        {
-          this.EncodedData = StringDecoder.Decode("");
-          this.DisplayText = null;
-          this.CheckCharacter = StringDecoder.Decode("");
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-          this.AddOnCode = StringDecoder.Decode("");
-          this.errorState.SetText(StringDecoder.Decode(""));
-        }
-        else if ((this.InputData.Length == 11))
-        {
-          this.EncodedData = this.InputData.Substring(0, 11);
-          this.DisplayText.Append(this.InputData.Substring(0, 11));
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-        }
-        else if ((this.InputData.Length == 12))
-        {
-          this.EncodedData = this.InputData.Substring(0, 11);
-          this.DisplayText.Append(this.InputData, 0, 11);
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-          this.AddOnCode = StringDecoder.Decode("");
-        }
-        else if ((this.InputData.Length == 13))
-        {
-          this.EncodedData = this.InputData.Substring(0, 11);
-          this.HasTwoDigitAddOn = true;
-          this.DisplayText.Append(this.InputData, 0, 11);
-          this.AddOnCode = this.InputData.Substring(11, 2);
-          this.HasFiveDigitAddOn = false;
-        }
-        else if ((this.InputData.Length == 14))
-        {
-          this.EncodedData = this.InputData.Substring(0, 11);
-          this.HasTwoDigitAddOn = true;
-          this.DisplayText.Append(this.InputData, 0, 11);
-          this.AddOnCode = this.InputData.Substring(12, 2);
-          this.HasFiveDigitAddOn = false;
-        }
-        else if ((this.InputData.Length == 15))
-        {
-          this.EncodedData = StringDecoder.Decode("");
-          this.DisplayText = null;
-          this.CheckCharacter = StringDecoder.Decode("");
-          this.HasTwoDigitAddOn = false;
-          this.HasFiveDigitAddOn = false;
-          this.AddOnCode = StringDecoder.Decode("");
-          this.errorState.SetText(StringDecoder.Decode(""));
-        }
-        else if ((this.InputData.Length == 16))
-        {
-          this.EncodedData = this.InputData.Substring(0, 11);
-          this.HasFiveDigitAddOn = true;
-          this.DisplayText.Append(this.InputData, 0, 11);
-          this.AddOnCode = this.InputData.Substring(11, 5);
-          this.HasTwoDigitAddOn = false;
-        }
-        else if ((this.InputData.Length == 17))
-        {
-          this.EncodedData = this.InputData.Substring(0, 11);
-          this.HasFiveDigitAddOn = true;
-          this.HasTwoDigitAddOn = false;
-          this.DisplayText.Append(this.InputData, 0, 11);
-          this.AddOnCode = this.InputData.Substring(12, 5);
-        }
+        this.EncodedData = StringDecoder.Decode("");
+        this.DisplayText = null;
+        this.CheckCharacter = StringDecoder.Decode("");
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+        this.AddOnCode = StringDecoder.Decode("");
+        this.errorState.SetText(StringDecoder.Decode(""));
+      }
+      else if ((this.InputData.Length == 11))
+      {
+        this.EncodedData = this.InputData.Substring(0, 11);
+        this.DisplayText.Append(this.InputData.Substring(0, 11));
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+      }
+      else if ((this.InputData.Length == 12))
+      {
+        this.EncodedData = this.InputData.Substring(0, 11);
+        this.DisplayText.Append(this.InputData, 0, 11);
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+        this.AddOnCode = StringDecoder.Decode("");
+      }
+      else if ((this.InputData.Length == 13))
+      {
+        this.EncodedData = this.InputData.Substring(0, 11);
+        this.HasTwoDigitAddOn = true;
+        this.DisplayText.Append(this.InputData, 0, 11);
+        this.AddOnCode = this.InputData.Substring(11, 2);
+        this.HasFiveDigitAddOn = false;
+      }
+      else if ((this.InputData.Length == 14))
+      {
+        this.EncodedData = this.InputData.Substring(0, 11);
+        this.HasTwoDigitAddOn = true;
+        this.DisplayText.Append(this.InputData, 0, 11);
+        this.AddOnCode = this.InputData.Substring(12, 2);
+        this.HasFiveDigitAddOn = false;
+      }
+      else if ((this.InputData.Length == 15))
+      {
+        this.EncodedData = StringDecoder.Decode("");
+        this.DisplayText = null;
+        this.CheckCharacter = StringDecoder.Decode("");
+        this.HasTwoDigitAddOn = false;
+        this.HasFiveDigitAddOn = false;
+        this.AddOnCode = StringDecoder.Decode("");
+        this.errorState.SetText(StringDecoder.Decode(""));
+      }
+      else if ((this.InputData.Length == 16))
+      {
+        this.EncodedData = this.InputData.Substring(0, 11);
+        this.HasFiveDigitAddOn = true;
+        this.DisplayText.Append(this.InputData, 0, 11);
+        this.AddOnCode = this.InputData.Substring(11, 5);
+        this.HasTwoDigitAddOn = false;
+      }
+      else if ((this.InputData.Length == 17))
+      {
+        this.EncodedData = this.InputData.Substring(0, 11);
+        this.HasFiveDigitAddOn = true;
+        this.HasTwoDigitAddOn = false;
+        this.DisplayText.Append(this.InputData, 0, 11);
+        this.AddOnCode = this.InputData.Substring(12, 5);
       }
       if ((this.EncodedData.Length > 0))
       {
@@ -748,77 +740,73 @@ namespace EvneDor
           return;
         }
       }
-      bool flag1 = false;
-      if (!flag1)
+      if ((this.InputData.Length == 6))
       {
-        if ((this.InputData.Length == 6))
-        {
-          this.InputData = this.ExpandUpcE(StringDecoder.Decode("j") + this.InputData);
-        }
-        else if ((this.InputData.Length == 7))
-        {
-          this.InputData = this.ExpandUpcE(this.InputData);
-        }
-        else if ((this.InputData.Length == 8))
-        {
-          this.InputData = this.ExpandUpcE(this.InputData.Substring(0, 7));
-        }
-        if (((this.InputData.Length < 11) || (this.InputData.Length > 0x11)))
-        {
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-          this.AddOnCode = StringDecoder.Decode("");
-          this.errorState.SetText(StringDecoder.Decode(""));
-          return;
-        }
-        if ((this.InputData.Length == 11))
-        {
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-          this.CheckCharacter += this.CalculateCheckDigit(this.InputData);
-        }
-        else if ((this.InputData.Length == 12))
-        {
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-          this.CheckCharacter += this.CalculateCheckDigit(this.InputData.Substring(0, 11));
-        }
-        else if ((this.InputData.Length == 13))
-        {
-          this.CheckCharacter += this.CalculateCheckDigit(this.InputData.Substring(0, 11));
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = true;
-          this.AddOnCode = this.InputData.Substring(11, 2);
-        }
-        else if ((this.InputData.Length == 14))
-        {
-          this.HasTwoDigitAddOn = true;
-          this.CheckCharacter += this.CalculateCheckDigit(this.InputData.Substring(0, 11));
-          this.AddOnCode = this.InputData.Substring(12, 2);
-          this.HasFiveDigitAddOn = false;
-        }
-        else if ((this.InputData.Length == 15))
-        {
-          this.HasTwoDigitAddOn = false;
-          this.HasFiveDigitAddOn = false;
-          this.AddOnCode = StringDecoder.Decode("");
-          this.errorState.SetText(StringDecoder.Decode(""));
-          return;
-        }
-        else if ((this.InputData.Length == 16))
-        {
-          this.HasFiveDigitAddOn = true;
-          this.AddOnCode = this.InputData.Substring(11, 5);
-          this.HasTwoDigitAddOn = false;
-          this.CheckCharacter += this.CalculateCheckDigit(this.InputData.Substring(0, 11));
-        }
-        else if ((this.InputData.Length == 17))
-        {
-          this.HasFiveDigitAddOn = true;
-          this.HasTwoDigitAddOn = false;
-          this.AddOnCode = this.InputData.Substring(12, 5);
-          this.CheckCharacter += this.CalculateCheckDigit(this.InputData.Substring(0, 11));
-        }
+        this.InputData = this.ExpandUpcE(StringDecoder.Decode("j") + this.InputData);
+      }
+      else if ((this.InputData.Length == 7))
+      {
+        this.InputData = this.ExpandUpcE(this.InputData);
+      }
+      else if ((this.InputData.Length == 8))
+      {
+        this.InputData = this.ExpandUpcE(this.InputData.Substring(0, 7));
+      }
+      if (((this.InputData.Length < 11) || (this.InputData.Length > 0x11)))
+      {
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+        this.AddOnCode = StringDecoder.Decode("");
+        this.errorState.SetText(StringDecoder.Decode(""));
+        return;
+      }
+      if ((this.InputData.Length == 11))
+      {
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+        this.CheckCharacter += this.CalculateCheckDigit(this.InputData);
+      }
+      else if ((this.InputData.Length == 12))
+      {
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+        this.CheckCharacter += this.CalculateCheckDigit(this.InputData.Substring(0, 11));
+      }
+      else if ((this.InputData.Length == 13))
+      {
+        this.CheckCharacter += this.CalculateCheckDigit(this.InputData.Substring(0, 11));
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = true;
+        this.AddOnCode = this.InputData.Substring(11, 2);
+      }
+      else if ((this.InputData.Length == 14))
+      {
+        this.HasTwoDigitAddOn = true;
+        this.CheckCharacter += this.CalculateCheckDigit(this.InputData.Substring(0, 11));
+        this.AddOnCode = this.InputData.Substring(12, 2);
+        this.HasFiveDigitAddOn = false;
+      }
+      else if ((this.InputData.Length == 15))
+      {
+        this.HasTwoDigitAddOn = false;
+        this.HasFiveDigitAddOn = false;
+        this.AddOnCode = StringDecoder.Decode("");
+        this.errorState.SetText(StringDecoder.Decode(""));
+        return;
+      }
+      else if ((this.InputData.Length == 16))
+      {
+        this.HasFiveDigitAddOn = true;
+        this.AddOnCode = this.InputData.Substring(11, 5);
+        this.HasTwoDigitAddOn = false;
+        this.CheckCharacter += this.CalculateCheckDigit(this.InputData.Substring(0, 11));
+      }
+      else if ((this.InputData.Length == 17))
+      {
+        this.HasFiveDigitAddOn = true;
+        this.HasTwoDigitAddOn = false;
+        this.AddOnCode = this.InputData.Substring(12, 5);
+        this.CheckCharacter += this.CalculateCheckDigit(this.InputData.Substring(0, 11));
       }
       string text1 = StringDecoder.Decode("");
       string text2 = StringDecoder.Decode("");
@@ -870,82 +858,78 @@ namespace EvneDor
           return;
         }
       }
-      bool flag1 = false;
-      if (!flag1)
+      if ((((this.InputData.Length < 12) || (this.InputData.Length > 0x12)) || (this.InputData.Length == 16)))
       {
-        if ((((this.InputData.Length < 12) || (this.InputData.Length > 0x12)) || (this.InputData.Length == 16)))
-        {
-          this.EncodedData = StringDecoder.Decode("");
-          this.DisplayText = null;
-          this.CheckCharacter = StringDecoder.Decode("");
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-          this.AddOnCode = StringDecoder.Decode("");
-          this.errorState.SetText(StringDecoder.Decode(""));
-        }
-        else if ((this.InputData.Length == 12))
-        {
-          this.EncodedData = this.InputData.Substring(0, 12);
-          this.DisplayText.Append(this.InputData, 0, 12);
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-          this.AddOnCode = StringDecoder.Decode("");
-          this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
-        }
-        else if ((this.InputData.Length == 13))
-        {
-          this.EncodedData = this.InputData.Substring(0, 12);
-          this.DisplayText.Append(this.InputData, 0, 12);
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-          this.AddOnCode = StringDecoder.Decode("");
-          this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
-        }
-        else if ((this.InputData.Length == 14))
-        {
-          this.EncodedData = this.InputData.Substring(0, 12);
-          this.HasTwoDigitAddOn = true;
-          this.DisplayText.Append(this.InputData, 0, 12);
-          this.AddOnCode = this.InputData.Substring(12, 2);
-          this.HasFiveDigitAddOn = false;
-          this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
-        }
-        else if ((this.InputData.Length == 15))
-        {
-          this.EncodedData = this.InputData.Substring(0, 12);
-          this.HasTwoDigitAddOn = true;
-          this.DisplayText.Append(this.InputData, 0, 12);
-          this.AddOnCode = this.InputData.Substring(13, 2);
-          this.HasFiveDigitAddOn = false;
-          this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
-        }
-        else if ((this.InputData.Length == 16))
-        {
-          this.EncodedData = StringDecoder.Decode("");
-          this.HasFiveDigitAddOn = false;
-          this.DisplayText = null;
-          this.AddOnCode = StringDecoder.Decode("");
-          this.HasTwoDigitAddOn = false;
-          this.errorState.SetText(StringDecoder.Decode(""));
-        }
-        else if ((this.InputData.Length == 17))
-        {
-          this.EncodedData = this.InputData.Substring(0, 12);
-          this.HasFiveDigitAddOn = true;
-          this.HasTwoDigitAddOn = false;
-          this.DisplayText.Append(this.InputData, 0, 12);
-          this.AddOnCode = this.InputData.Substring(12, 5);
-          this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
-        }
-        else if ((this.InputData.Length == 18))
-        {
-          this.EncodedData = this.InputData.Substring(0, 12);
-          this.HasFiveDigitAddOn = true;
-          this.HasTwoDigitAddOn = false;
-          this.DisplayText.Append(this.InputData, 0, 12);
-          this.AddOnCode = this.InputData.Substring(13, 5);
-          this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
-        }
+        this.EncodedData = StringDecoder.Decode("");
+        this.DisplayText = null;
+        this.CheckCharacter = StringDecoder.Decode("");
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+        this.AddOnCode = StringDecoder.Decode("");
+        this.errorState.SetText(StringDecoder.Decode(""));
+      }
+      else if ((this.InputData.Length == 12))
+      {
+        this.EncodedData = this.InputData.Substring(0, 12);
+        this.DisplayText.Append(this.InputData, 0, 12);
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+        this.AddOnCode = StringDecoder.Decode("");
+        this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
+      }
+      else if ((this.InputData.Length == 13))
+      {
+        this.EncodedData = this.InputData.Substring(0, 12);
+        this.DisplayText.Append(this.InputData, 0, 12);
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+        this.AddOnCode = StringDecoder.Decode("");
+        this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
+      }
+      else if ((this.InputData.Length == 14))
+      {
+        this.EncodedData = this.InputData.Substring(0, 12);
+        this.HasTwoDigitAddOn = true;
+        this.DisplayText.Append(this.InputData, 0, 12);
+        this.AddOnCode = this.InputData.Substring(12, 2);
+        this.HasFiveDigitAddOn = false;
+        this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
+      }
+      else if ((this.InputData.Length == 15))
+      {
+        this.EncodedData = this.InputData.Substring(0, 12);
+        this.HasTwoDigitAddOn = true;
+        this.DisplayText.Append(this.InputData, 0, 12);
+        this.AddOnCode = this.InputData.Substring(13, 2);
+        this.HasFiveDigitAddOn = false;
+        this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
+      }
+      else if ((this.InputData.Length == 16))
+      {
+        this.EncodedData = StringDecoder.Decode("");
+        this.HasFiveDigitAddOn = false;
+        this.DisplayText = null;
+        this.AddOnCode = StringDecoder.Decode("");
+        this.HasTwoDigitAddOn = false;
+        this.errorState.SetText(StringDecoder.Decode(""));
+      }
+      else if ((this.InputData.Length == 17))
+      {
+        this.EncodedData = this.InputData.Substring(0, 12);
+        this.HasFiveDigitAddOn = true;
+        this.HasTwoDigitAddOn = false;
+        this.DisplayText.Append(this.InputData, 0, 12);
+        this.AddOnCode = this.InputData.Substring(12, 5);
+        this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
+      }
+      else if ((this.InputData.Length == 18))
+      {
+        this.EncodedData = this.InputData.Substring(0, 12);
+        this.HasFiveDigitAddOn = true;
+        this.HasTwoDigitAddOn = false;
+        this.DisplayText.Append(this.InputData, 0, 12);
+        this.AddOnCode = this.InputData.Substring(13, 5);
+        this.CheckCharacter = this.CalculateCheckDigit(this.EncodedData);
       }
     }
     private void DrawEan13(Graphics graphics)
@@ -1024,73 +1008,69 @@ namespace EvneDor
           return;
         }
       }
-      bool flag1 = false;
-      if (!flag1)
+      if ((((this.InputData.Length < 7) || (this.InputData.Length > 13)) || (this.InputData.Length == 11)))
       {
-        if ((((this.InputData.Length < 7) || (this.InputData.Length > 13)) || (this.InputData.Length == 11)))
-        {
-          this.EncodedData = StringDecoder.Decode("");
-          this.DisplayText = null;
-          this.CheckCharacter = StringDecoder.Decode("");
-          this.AddOnCode = StringDecoder.Decode("");
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-          this.errorState.SetText(StringDecoder.Decode(""));
-        }
-        else if ((this.InputData.Length == 7))
-        {
-          this.CheckCharacter = this.CalculateCheckDigit(this.InputData);
-          this.DisplayText.Append(this.InputData);
-          this.EncodedData = this.InputData;
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-          this.AddOnCode = StringDecoder.Decode("");
-        }
-        else if ((this.InputData.Length == 8))
-        {
-          this.CheckCharacter = this.CalculateCheckDigit(this.InputData.Substring(0, 7));
-          this.DisplayText.Append(this.InputData, 0, 7);
-          this.EncodedData = this.InputData.Substring(0, 7);
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = false;
-          this.AddOnCode = StringDecoder.Decode("");
-        }
-        else if ((this.InputData.Length == 9))
-        {
-          this.CheckCharacter = this.CalculateCheckDigit(this.InputData.Substring(0, 7));
-          this.DisplayText.Append(this.InputData, 0, 7);
-          this.EncodedData = this.InputData.Substring(0, 7);
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = true;
-          this.AddOnCode = this.InputData.Substring(7, 2);
-        }
-        else if ((this.InputData.Length == 10))
-        {
-          this.CheckCharacter = this.CalculateCheckDigit(this.InputData.Substring(0, 7));
-          this.DisplayText.Append(this.InputData, 0, 7);
-          this.EncodedData = this.InputData.Substring(0, 7);
-          this.HasFiveDigitAddOn = false;
-          this.HasTwoDigitAddOn = true;
-          this.AddOnCode = this.InputData.Substring(8, 2);
-        }
-        else if ((this.InputData.Length == 12))
-        {
-          this.CheckCharacter = this.CalculateCheckDigit(this.InputData.Substring(0, 7));
-          this.DisplayText.Append(this.InputData, 0, 7);
-          this.EncodedData = this.InputData.Substring(0, 7);
-          this.HasFiveDigitAddOn = true;
-          this.HasTwoDigitAddOn = false;
-          this.AddOnCode = this.InputData.Substring(7, 5);
-        }
-        else if ((this.InputData.Length == 13))
-        {
-          this.CheckCharacter = this.CalculateCheckDigit(this.InputData.Substring(0, 7));
-          this.DisplayText.Append(this.InputData, 0, 7);
-          this.EncodedData = this.InputData.Substring(0, 7);
-          this.HasFiveDigitAddOn = true;
-          this.HasTwoDigitAddOn = false;
-          this.AddOnCode = this.InputData.Substring(8, 5);
-        }
+        this.EncodedData = StringDecoder.Decode("");
+        this.DisplayText = null;
+        this.CheckCharacter = StringDecoder.Decode("");
+        this.AddOnCode = StringDecoder.Decode("");
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+        this.errorState.SetText(StringDecoder.Decode(""));
+      }
+      else if ((this.InputData.Length == 7))
+      {
+        this.CheckCharacter = this.CalculateCheckDigit(this.InputData);
+        this.DisplayText.Append(this.InputData);
+        this.EncodedData = this.InputData;
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+        this.AddOnCode = StringDecoder.Decode("");
+      }
+      else if ((this.InputData.Length == 8))
+      {
+        this.CheckCharacter = this.CalculateCheckDigit(this.InputData.Substring(0, 7));
+        this.DisplayText.Append(this.InputData, 0, 7);
+        this.EncodedData = this.InputData.Substring(0, 7);
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = false;
+        this.AddOnCode = StringDecoder.Decode("");
+      }
+      else if ((this.InputData.Length == 9))
+      {
+        this.CheckCharacter = this.CalculateCheckDigit(this.InputData.Substring(0, 7));
+        this.DisplayText.Append(this.InputData, 0, 7);
+        this.EncodedData = this.InputData.Substring(0, 7);
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = true;
+        this.AddOnCode = this.InputData.Substring(7, 2);
+      }
+      else if ((this.InputData.Length == 10))
+      {
+        this.CheckCharacter = this.CalculateCheckDigit(this.InputData.Substring(0, 7));
+        this.DisplayText.Append(this.InputData, 0, 7);
+        this.EncodedData = this.InputData.Substring(0, 7);
+        this.HasFiveDigitAddOn = false;
+        this.HasTwoDigitAddOn = true;
+        this.AddOnCode = this.InputData.Substring(8, 2);
+      }
+      else if ((this.InputData.Length == 12))
+      {
+        this.CheckCharacter = this.CalculateCheckDigit(this.InputData.Substring(0, 7));
+        this.DisplayText.Append(this.InputData, 0, 7);
+        this.EncodedData = this.InputData.Substring(0, 7);
+        this.HasFiveDigitAddOn = true;
+        this.HasTwoDigitAddOn = false;
+        this.AddOnCode = this.InputData.Substring(7, 5);
+      }
+      else if ((this.InputData.Length == 13))
+      {
+        this.CheckCharacter = this.CalculateCheckDigit(this.InputData.Substring(0, 7));
+        this.DisplayText.Append(this.InputData, 0, 7);
+        this.EncodedData = this.InputData.Substring(0, 7);
+        this.HasFiveDigitAddOn = true;
+        this.HasTwoDigitAddOn = false;
+        this.AddOnCode = this.InputData.Substring(8, 5);
       }
     }
 

@@ -48,10 +48,9 @@ namespace EvneDor
                 CachedTables.ImageFormatTable = formats;
             }
 
-            string name = format;
-            object index = name;
+            object index = format;
 
-            if (name != null)
+            if (format != null)
             {
                 if ((index = CachedTables.ImageFormatTable[index]) != null)
                 {

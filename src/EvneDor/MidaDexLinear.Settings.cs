@@ -41,14 +41,11 @@ namespace EvneDor
 			}
 			set
 			{
-				string newValue = value;
-				string oldValue = InputData;
-				if (newValue == StringDecoder.Decode(""))
+				if (value == StringDecoder.Decode(""))
 				{
-					InputData = oldValue;
 					return;
 				}
-				InputData = newValue;
+				InputData = value;
 			}
 		}
 

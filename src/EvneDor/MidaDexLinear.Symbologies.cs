@@ -420,7 +420,7 @@ namespace EvneDor {
                     width = (this.ModuleWidth * 4);
                 }
                 if (extended) {
-                    height = Convert.ToSingle(this.textFont.GetHeight());
+                    height = this.textFont.GetHeight();
                     height = ((height / 72) 
                                 * this.Resolution);
                     height = (height * 0.4F);
@@ -451,13 +451,13 @@ namespace EvneDor {
             System.Text.StringBuilder grouped = new System.Text.StringBuilder();
             int count = 0;
             for (int position = 0; (position < text.Length); position = (position + 1)) {
-                char character = Convert.ToChar(text[position]);
+                char character = text[position];
                 if (((character > 31) 
                             && (character < 128))) {
                     grouped.Append(text[position]);
                     count = (count + 1);
                     if (((count % this.charGrouping) == 0)) {
-                        grouped.Append(Convert.ToChar(32));
+                        grouped.Append(' ');
                     }
                 }
             }
